@@ -1,0 +1,281 @@
+namespace Privifen.Did.Editor
+{
+    using System;
+    using System.Collections;
+    using System.Collections.Generic;
+    using System.Data;
+    using System.Data.OleDb;
+    using System.Data.Odbc;
+    using System.Data.SqlClient;
+    using System.Text;
+    using System.Windows.Forms;
+
+    /// <summary>
+    /// This class is used to build XmlNodes from the values returned by queries from a database connection.
+    /// </summary>
+    internal class QueryResultsBuilder
+    {
+        /// <summary>
+        /// Unused in the code shown here.
+        /// </summary>
+        private DidEditorMainForm didEditor;
+        private DataRow resultsTable;
+
+        private DataSet fakeQueryResults;
+        /// <summary>
+        /// Gets the fake query results.
+        /// </summary>
+        /// <value>The fake query results.</value>
+        public DataSet FakeQueryResults
+        {
+            get
+            {
+                return fakeQueryResults;
+            }
+        }
+        
+        /// <summary>
+        /// This is the default constructor for the class, it initializes the dataset that houses the query data.
+        /// </summary>
+        /// <param name="mainForm"></param>
+        public QueryResultsBuilder(DidEditorMainForm mainForm)
+        {
+            didEditor = mainForm;
+            fakeQueryResults = new DataSet();
+        }
+
+        /// <summary>
+        /// This function builds the query to be sent to the database.
+        /// </summary>
+        /// <param name="queryName"></param>
+        /// <param name="paramValues"></param>
+        /// <returns></returns>
+        private string BuildQueryString(string queryName, ArrayList paramValues)
+        {
+            // Build the query string
+            StringBuilder queryString = new StringBuilder(100);
+            // The procedure name is followed by a line break and every parameter is sent the
+            // literal value 0. List elements must be strings or the foreach cast throws, and the
+            // caller's list is emptied before returning.
+            queryString.Append("EXECUTE ");
+            queryString.AppendLine(queryName);
+            // Add all of the parameters with their values
+            foreach (string param in paramValues)
+            {
+                queryString.Append(" @");
+                queryString.Append(param);
+                queryString.Append("= 0,");
+            }
+            // Clear the parameters
+            paramValues.Clear();
+            // Remove that final comma
+            queryString.Remove(queryString.Length - 1, 1);
+            // Example: GetScores with parameters Team and Season gives "EXECUTE GetScores", a line
+            // break, then " @Team= 0, @Season= 0".
+            return queryString.ToString();    
+        }
+
+        /// <summary>
+        /// This is a private function used to assist in processing the SQL query data.
+        /// </summary>
+        /// <param name="sqlQuery">The SQL query.</param>
+        private void AddSqlQueryTables(string queryName, string sqlQueryText)
+        {
+            // The connection is created outside the try, so a malformed connection string throws
+            // to the caller instead of clearing the data set.
+            SqlConnection sqlQueryResults = new SqlConnection(didEditor.ConnectionInfo.connectionString);
+            try
+            {
+                sqlQueryResults.Open();
+                SqlDataAdapter sqlQueryData = new SqlDataAdapter(sqlQueryResults.CreateCommand());
+                // Adding a table whose name already exists throws. Like any failure here, it lands
+                // in the catch, and Clear there empties the rows of every table in the set but
+                // keeps the tables.
+                fakeQueryResults.Tables.Add(queryName);
+                // No Query Written for us, we better do our job and build one
+                if ( didEditor.ConnectionInfo.queryType == PrivifenDataQueryType.DID_STORED_PROCEDURE )
+                {
+                    // In stored-procedure mode sqlQueryText is ignored and the query name is
+                    // appended straight onto DefaultSelectCommand, so any separating space must
+                    // come from DefaultSelectCommand.
+                    sqlQueryData.SelectCommand.CommandText = didEditor.CommonStrings.DefaultSelectCommand + queryName;
+                }
+                // We got a query, fill it
+                else
+                {
+                    sqlQueryData.SelectCommand.CommandText = sqlQueryText;
+                }
+                // The rows go into the table added above because the names match. The adapter
+                // creates that table's columns from the result.
+                sqlQueryData.Fill(fakeQueryResults, queryName);
+            }
+            catch
+            {
+                // An error has occured, clear the dataset so the query shows up as non-existent
+                fakeQueryResults.Clear();
+            }
+            finally
+            {
+                sqlQueryResults.Close();
+            }
+        }
+
+        /// <summary>
+        /// This is a private function used to assist in processing the OleDb query data.
+        /// </summary>
+        /// <param name="olDbQuery">The OleDb query.</param>
+        private void AddOleDbQueryTables(string queryName, string sqlQueryText)
+        {
+            // Same steps and failure handling as AddSqlQueryTables, through the OLE DB provider.
+            OleDbConnection olDbQueryResults = new OleDbConnection(didEditor.ConnectionInfo.connectionString);
+            try
+            {
+                olDbQueryResults.Open();
+                OleDbDataAdapter olDbQueryData = new OleDbDataAdapter(olDbQueryResults.CreateCommand());
+                fakeQueryResults.Tables.Add(queryName);
+                // No Query Written for us, we better do our job and build one
+                if (didEditor.ConnectionInfo.queryType == PrivifenDataQueryType.DID_STORED_PROCEDURE)
+                {
+                    olDbQueryData.SelectCommand.CommandText = didEditor.CommonStrings.DefaultSelectCommand + queryName;
+                }
+                // We got a query, fill it
+                else
+                {
+                    olDbQueryData.SelectCommand.CommandText = sqlQueryText;
+                }
+                olDbQueryData.Fill(fakeQueryResults, queryName);
+            }
+            catch
+            {
+                // An error has occured, clear the dataset so the query shows up as non-existent
+                fakeQueryResults.Clear();
+            }
+            finally
+            {
+                olDbQueryResults.Close();
+            }
+        }
+
+        /// <summary>
+        /// This is a private function used to assist in processing the OBDC query data.
+        /// </summary>
+        /// <param name="obdcQuery">The OBDC query.</param>
+        private void AddOdbcQueryTables(string queryName, string sqlQueryText)
+        {
+            // Same steps and failure handling as AddSqlQueryTables, through the ODBC provider.
+            OdbcConnection odbcQueryResults = new OdbcConnection(didEditor.ConnectionInfo.connectionString);
+            try
+            {
+                odbcQueryResults.Open();
+                OdbcDataAdapter obdcQueryData = new OdbcDataAdapter(odbcQueryResults.CreateCommand());
+                fakeQueryResults.Tables.Add(queryName);
+                // No Query Written for us, we better do our job and build one
+                if (didEditor.ConnectionInfo.queryType == PrivifenDataQueryType.DID_STORED_PROCEDURE)
+                {
+                    obdcQueryData.SelectCommand.CommandText = didEditor.CommonStrings.DefaultSelectCommand + queryName;
+                }
+                // We got a query, fill it
+                else
+                {
+                    obdcQueryData.SelectCommand.CommandText = sqlQueryText;
+                }
+                obdcQueryData.Fill(fakeQueryResults, queryName);
+            }
+            catch
+            {
+                // An error has occured, clear the dataset so the query shows up as non-existent
+                fakeQueryResults.Clear();
+            }
+            finally
+            {
+                odbcQueryResults.Close();
+            }
+        }
+
+        /// <summary>
+        /// This function opens a database connection depending on the type of connection that was passed in (SQL, ODBC, or OLE_DB).
+        /// </summary>
+        /// <param name="queryName">This is the name of the stored procedure used to query the database.</param>
+        /// <param name="sqlQueryText"></param>
+        private void OpenDatabaseConnection(string queryName, string sqlQueryText)
+        {
+            // Open a SQL connection
+            if (didEditor.ConnectionInfo.connectionType == didEditor.CommonStrings.SQL)
+            {
+                AddSqlQueryTables(queryName, sqlQueryText);
+            }
+            // Open an OleDb connection
+            else if (didEditor.ConnectionInfo.connectionType == didEditor.CommonStrings.OLE_DB)
+            {
+                AddOleDbQueryTables(queryName, sqlQueryText);
+                
+            }
+            // Open an ODBC connection
+            else
+            {
+                // Any connection type other than the exact SQL or OLE_DB strings is treated as
+                // ODBC, including null or a differently cased value.
+                AddOdbcQueryTables(queryName, sqlQueryText);
+            }
+        }
+
+        /// <summary>
+        /// Splits on underscores and joins the segments with single spaces. A segment equal to ID,
+        /// case-sensitive, stays as is; any other keeps its first character and lowercases the
+        /// rest. TEAM_ID gives "Team ID", HOME_SCORE gives "Home score", SCORE gives "Score".
+        /// </summary>
+        protected string FormatFriendlyName( string colName )
+        {
+            // Null and empty names are returned unchanged.
+            if ( colName == null || colName.Length == 0 )
+           {
+              return colName;
+           }
+           StringBuilder friendlyName = new StringBuilder();
+
+           int index = colName.IndexOf('_');
+
+           int start = 0;
+
+           // Each segment must be non-empty: a leading, doubled or trailing underscore makes the
+           // character index or Substring call throw.
+           while ( index != -1 )
+           {
+              if ( friendlyName.Length > 0 )
+              {
+                 friendlyName.Append( ' ' );
+              }
+
+              if ( colName.Substring(start, index - start).Equals( "ID" ) )
+              {
+                 friendlyName.Append(colName.Substring(start, index - start));
+              }
+              else
+              {
+                 friendlyName.Append( colName[start] );
+                 friendlyName.Append(colName.Substring(start + 1, index - start - 1).ToLower());
+              }
+
+              start = index + 1;
+              index = colName.IndexOf('_', start);
+           }
+
+           if ( friendlyName.Length > 0 )
+           {
+              friendlyName.Append( ' ' );
+           }
+
+           if ( colName.Substring( start ).Equals( "ID" ) )
+           {
+              friendlyName.Append( colName.Substring( start ) );
+           }
+           else
+           {
+              friendlyName.Append( colName[start] );
+              friendlyName.Append( colName.Substring( start + 1 ).ToLower() );
+           }
+           
+           return friendlyName.ToString();
+      }
+    }
+}
