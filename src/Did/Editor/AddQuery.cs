@@ -9,7 +9,6 @@ using System.Data.SqlClient;
 using System.Data.OleDb;
 using System.Windows.Forms;
 using Privifen.Library.Data.Did;
-using Privifen.Library.Data.Did.Serialization;
 
 namespace Privifen.Did.Editor
 {
@@ -881,6 +880,34 @@ namespace Privifen.Did.Editor
             {
                 queriesListView.Items.Clear();
                 MessageBox.Show(ex.Message);
+            }
+        }
+
+        /// <summary>
+        /// Adds each ticked table or procedure as a query of the did. In procedure mode the
+        /// procedure's parameters join it, but for those the user unticked.
+        /// </summary>
+        private void AddQueryToDid()
+        {
+            foreach (ListViewItem item in queriesListView.CheckedItems)
+            {
+                DataInterfaceDefinition.QueryRow query = didDataSet.AddQueryRow(item.Text);
+                if (procedureRadioButton.Checked)
+                {
+                    AddTableToDataSet(ref procedureDataSet, item.Text);
+                    if (procedureDataSet.Tables.Count == 0)
+                        continue;
+                    foreach (DataRow row in procedureDataSet.Tables[0].Rows)
+                    {
+                        string name = row[didEditor.CommonStrings.ParameterNameCapitals].ToString()
+                            .TrimStart(didEditor.CommonStrings.StoredProcAtSign);
+                        if (!SearchUncheckedParameters(item.Text, name))
+                        {
+                            DataInterfaceDefinition.ParameterRow parameter = didDataSet.AddParameterRow(query, name);
+                            parameter.type = GetSystemType(row[didEditor.CommonStrings.DataType].ToString());
+                        }
+                    }
+                }
             }
         }
 

@@ -13,7 +13,7 @@ namespace Privifen.Did.Editor
 		/// <summary>
 		/// Enum for the connection types
 		/// </summary>
-		private const string ole_Db = "OLE_DB";
+		private const string ole_Db = "OLE DB";
 
 		/// <summary>
 		/// Enum for the connection types

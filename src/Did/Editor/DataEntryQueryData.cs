@@ -2,9 +2,7 @@ using System;
 using System.ComponentModel;
 using System.Windows.Forms;
 
-using Privifen.Did.UtilityLib;
 using Privifen.Library.Data.Did;
-using Privifen.Library.Data.Did.Events;
 
 namespace Privifen.Did.Editor
 {
@@ -303,7 +301,8 @@ namespace Privifen.Did.Editor
 		/// </summary>
 		private void SaveParameters()
 		{
-			if (selectedParamsRow != null && dirtyData)
+			// The parameters panel marks its own edits, as the results panel does.
+			if (selectedParamsRow != null && queryParamsFields.isDirty)
 			{
 				selectedParamsRow.name = queryParamsFields.GetName();
 				selectedParamsRow.description = queryParamsFields.GetDescription();

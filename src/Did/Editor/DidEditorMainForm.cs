@@ -371,7 +371,7 @@ namespace Privifen.Did.Editor
 			this.addQueryMenuItem.Enabled = false;
 			this.addQueryMenuItem.Index = 0;
 			this.addQueryMenuItem.Text = "&Configure Database/Stored Procedure Query...";
-			this.addQueryMenuItem.Visible = false;
+			this.addQueryMenuItem.Click += new System.EventHandler(this.addQueryMenuItem_Click);
 			// 
 			// ConfigureQueriesMenu
 			// 
@@ -487,6 +487,7 @@ namespace Privifen.Did.Editor
 			this.queriesGrid.Name = "queriesGrid";
 			this.queriesGrid.Size = new System.Drawing.Size(523, 362);
 			this.queriesGrid.TabIndex = 0;
+			this.queriesGrid.ContextMenu = this.queriesContextMenu;
 			this.queriesGrid.CellContentClick += new System.Windows.Forms.DataGridViewCellEventHandler(this.queriesGrid_CellContentClick);
 			this.queriesGrid.CurrentCellChanged += new System.EventHandler(this.queriesGrid_CurrentCellChanged);
 			this.queriesGrid.Click += new System.EventHandler(this.queriesGrid_Click);
@@ -1628,8 +1629,15 @@ namespace Privifen.Did.Editor
 			currentTableIndex = 0;
 		}
 
+		/// <summary>
+		/// Adds the wizard's queries, with their parameters and results, to the open did.
+		/// </summary>
 		private void MergeDatabaseInfo()
 		{
+			foreach (DataInterfaceDefinition.QueryRow query in databaseDid.Query)
+			{
+				did.ImportQuery(query);
+			}
 		}
 
 		#endregion Helpers
@@ -1646,12 +1654,40 @@ namespace Privifen.Did.Editor
 
 		private void ExpandDataRows()
 		{
+			// Expanding shows each Parameters/Results row's link to its parameters or results.
+			ExpandRows(tablesGrid);
+			ExpandRows(dataResultsGrid);
+		}
+
+		/// <summary>
+		/// Expands the grid's rows one by one: Mono's DataGrid fails on Expand(-1).
+		/// </summary>
+		private static void ExpandRows(DataGrid grid)
+		{
+			DataView view = grid.DataSource as DataView;
+			for (int row = 0; view != null && row < view.Count; row++)
+			{
+				grid.Expand(row);
+			}
 		}
 
 		private void queriesGrid_CurrentCellChanged(object sender, EventArgs e)
 		{
 			UpdateTables();
 			ExpandDataRows();
+		}
+
+		private void addQueryMenuItem_Click(object sender, EventArgs e)
+		{
+			try
+			{
+				AddQuery addQueryForm = new AddQuery(did, this);
+				addQueryForm.ShowDialog(this);
+			}
+			catch(Exception ex)
+			{
+				MessageBox.Show(ex.Message);
+			}
 		}
 
 		private void ConfigureQueriesMenu_Click(object sender, EventArgs e)

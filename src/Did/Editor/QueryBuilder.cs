@@ -259,6 +259,11 @@ namespace Privifen.Did.Editor
 
 		#region Events
 
+		private void AvailTables_Load(object sender, EventArgs e)
+		{
+			this.PopulateListView();
+		}
+
 		private void filterButton_Click(object sender, EventArgs e)
 		{
 			this.PopulateListView();

@@ -15,9 +15,6 @@ namespace Privifen.Did.Editor
     /// </summary>
     internal class QueryResultsBuilder
     {
-        /// <summary>
-        /// Unused in the code shown here.
-        /// </summary>
         private DidEditorMainForm didEditor;
         private DataRow resultsTable;
 
@@ -92,15 +89,15 @@ namespace Privifen.Did.Editor
                 // in the catch, and Clear there empties the rows of every table in the set but
                 // keeps the tables.
                 fakeQueryResults.Tables.Add(queryName);
-                // No Query Written for us, we better do our job and build one
-                if ( didEditor.ConnectionInfo.queryType == PrivifenDataQueryType.DID_STORED_PROCEDURE )
+                // A table needs no query written for it: we build one that selects it whole
+                if ( didEditor.ConnectionInfo.queryType == QueryType.DatabaseTable )
                 {
-                    // In stored-procedure mode sqlQueryText is ignored and the query name is
-                    // appended straight onto DefaultSelectCommand, so any separating space must
-                    // come from DefaultSelectCommand.
+                    // In table mode sqlQueryText is ignored and the table name is appended
+                    // straight onto DefaultSelectCommand, so any separating space must come from
+                    // DefaultSelectCommand.
                     sqlQueryData.SelectCommand.CommandText = didEditor.CommonStrings.DefaultSelectCommand + queryName;
                 }
-                // We got a query, fill it
+                // A stored procedure comes with its query, fill it
                 else
                 {
                     sqlQueryData.SelectCommand.CommandText = sqlQueryText;
@@ -133,12 +130,12 @@ namespace Privifen.Did.Editor
                 olDbQueryResults.Open();
                 OleDbDataAdapter olDbQueryData = new OleDbDataAdapter(olDbQueryResults.CreateCommand());
                 fakeQueryResults.Tables.Add(queryName);
-                // No Query Written for us, we better do our job and build one
-                if (didEditor.ConnectionInfo.queryType == PrivifenDataQueryType.DID_STORED_PROCEDURE)
+                // A table needs no query written for it: we build one that selects it whole
+                if (didEditor.ConnectionInfo.queryType == QueryType.DatabaseTable)
                 {
                     olDbQueryData.SelectCommand.CommandText = didEditor.CommonStrings.DefaultSelectCommand + queryName;
                 }
-                // We got a query, fill it
+                // A stored procedure comes with its query, fill it
                 else
                 {
                     olDbQueryData.SelectCommand.CommandText = sqlQueryText;
@@ -169,12 +166,12 @@ namespace Privifen.Did.Editor
                 odbcQueryResults.Open();
                 OdbcDataAdapter obdcQueryData = new OdbcDataAdapter(odbcQueryResults.CreateCommand());
                 fakeQueryResults.Tables.Add(queryName);
-                // No Query Written for us, we better do our job and build one
-                if (didEditor.ConnectionInfo.queryType == PrivifenDataQueryType.DID_STORED_PROCEDURE)
+                // A table needs no query written for it: we build one that selects it whole
+                if (didEditor.ConnectionInfo.queryType == QueryType.DatabaseTable)
                 {
                     obdcQueryData.SelectCommand.CommandText = didEditor.CommonStrings.DefaultSelectCommand + queryName;
                 }
-                // We got a query, fill it
+                // A stored procedure comes with its query, fill it
                 else
                 {
                     obdcQueryData.SelectCommand.CommandText = sqlQueryText;
@@ -189,6 +186,43 @@ namespace Privifen.Did.Editor
             finally
             {
                 odbcQueryResults.Close();
+            }
+        }
+
+        /// <summary>
+        /// Adds to each query of the wizard's did a result per column that the query returns: its
+        /// friendly name as description, its type, and the first row's value as sample data.
+        /// </summary>
+        public void GetQueryResults()
+        {
+            Privifen.Library.Data.Did.DataInterfaceDefinition did = didEditor.DatabaseDid;
+            foreach (Privifen.Library.Data.Did.DataInterfaceDefinition.QueryRow query in did.Query)
+            {
+                string sqlQueryText = null;
+                if (didEditor.ConnectionInfo.queryType == QueryType.StoredProcedure)
+                {
+                    ArrayList paramValues = new ArrayList();
+                    foreach (Privifen.Library.Data.Did.DataInterfaceDefinition.ParameterRow parameter in did.Parameter)
+                    {
+                        if (parameter.ParametersRow.QueryRow == query)
+                            paramValues.Add(parameter.name);
+                    }
+                    sqlQueryText = BuildQueryString(query.name, paramValues);
+                }
+                OpenDatabaseConnection(query.name, sqlQueryText);
+
+                // Read at once: a later query that fails clears the rows of every table.
+                DataTable table = fakeQueryResults.Tables[query.name];
+                if (table == null)
+                    continue;
+                foreach (DataColumn column in table.Columns)
+                {
+                    Privifen.Library.Data.Did.DataInterfaceDefinition.ResultRow result = did.AddResultRow(query, column.ColumnName);
+                    result.description = FormatFriendlyName(column.ColumnName);
+                    result.type = column.DataType.ToString();
+                    if (table.Rows.Count > 0)
+                        result.sampleData = table.Rows[0][column].ToString();
+                }
             }
         }
 

@@ -230,6 +230,72 @@ namespace Privifen.Did.Editor
 
         #endregion ApplyButton_Click
 
+        #region Replace
+
+        /// <summary>
+        /// Sets the chosen values column to the constant text on every result with the field name,
+        /// in a query whose name contains the prefix, when Query Result is ticked.
+        /// </summary>
+        /// <returns>How many results changed.</returns>
+        private int ReplaceQueryResults(string fldName)
+        {
+            if (!QueryResultCheckbox.Checked)
+            {
+                return 0;
+            }
+
+            int updates = 0;
+            foreach (DataInterfaceDefinition.ResultRow r in did.Result.Rows)
+            {
+                if (r.name == fldName && r.ResultsRow.QueryRow.name.Contains(queryPreFix.Text)
+                    && SetValuesColumn(r))
+                {
+                    updates++;
+                }
+            }
+            return updates;
+        }
+
+        /// <summary>
+        /// Sets the chosen values column to the constant text on every parameter with the field
+        /// name, in a query whose name contains the prefix, when Query Parameter is ticked.
+        /// </summary>
+        /// <returns>How many parameters changed.</returns>
+        private int ReplaceQueryParameters(string fldName)
+        {
+            if (!QueryParameterCheckbox.Checked)
+            {
+                return 0;
+            }
+
+            int updates = 0;
+            foreach (DataInterfaceDefinition.ParameterRow p in did.Parameter.Rows)
+            {
+                if (p.name == fldName && p.ParametersRow.QueryRow.name.Contains(queryPreFix.Text)
+                    && SetValuesColumn(p))
+                {
+                    updates++;
+                }
+            }
+            return updates;
+        }
+
+        /// <summary>
+        /// Sets the chosen values column of the row, where its table has that column (results have
+        /// no ValuesTable).
+        /// </summary>
+        private bool SetValuesColumn(System.Data.DataRow row)
+        {
+            if (valuesType.SelectedItem == null || !row.Table.Columns.Contains(valuesType.SelectedItem.ToString()))
+            {
+                return false;
+            }
+            row[valuesType.SelectedItem.ToString()] = fieldConstantText.Text;
+            return true;
+        }
+
+        #endregion Replace
+
         #region CloseButton_Click
 
         private void CloseButton_Click(object sender, EventArgs e)

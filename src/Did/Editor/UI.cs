@@ -36,10 +36,10 @@ namespace Privifen.Did.Editor
         /// <returns></returns>
         private static string GetColumnReferenceName(QueryType queryType)
         {
-            // A stored-procedure query type reads the Table_Name column; every other type reads
+            // The tables listing names its rows in Table_Name; the stored procedures listing in
             // SpecificName.
             Common common = new Common();
-            if (queryType == QueryType.DID_STORED_PROCEDURE)
+            if (queryType == QueryType.DatabaseTable)
                 return common.Table_Name;
             else
                 return common.SpecificName;

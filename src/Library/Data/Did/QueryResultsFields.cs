@@ -155,6 +155,11 @@ namespace Privifen.Library.Data.Did
             return showCheckBox.Checked;
         }
 
+        public string GetRTDJustification()
+        {
+            return rtdJustificationCombo.Text;
+        }
+
         public uint GetLength()
         {
             // Like GetOffset, this throws FormatException or OverflowException on empty, negative
