@@ -1396,7 +1396,7 @@ namespace Privifen.Did.Editor
 			do
 			{
 				tempString.Remove(0, tempString.Length);
-				tempString.Append(DataInterfaceDefinition.DidFolder + @"\DataInterfaceDefinition" + counterSuffix + ".did");
+				tempString.Append(Path.Combine(DataInterfaceDefinition.DidFolder, "DataInterfaceDefinition" + counterSuffix + ".did"));
 				counterSuffix++;
 			}			
 			while(File.Exists(tempString.ToString()));

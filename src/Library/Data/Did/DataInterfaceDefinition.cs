@@ -86,7 +86,7 @@ namespace Privifen.Library.Data.Did
 		/// </summary>
 		public static string DidFolder
 		{
-			get { return Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ProgramFiles), @"Privifen\Common\Data Interface Definitions"); }
+			get { return Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ProgramFiles), "Privifen", "Common", "Data Interface Definitions"); }
 		}
 
 		/// <summary>
