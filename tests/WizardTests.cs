@@ -182,10 +182,11 @@ namespace Privifen.Did.Editor.Tests
 
 	internal static class ItemsExtension
 	{
-		public static System.Collections.Generic.IEnumerable<object> Cast(this ComboBox.ObjectCollection items)
+		public static object[] Cast(this System.Collections.IList items)
 		{
-			foreach (object item in items)
-				yield return item;
+			object[] list = new object[items.Count];
+			items.CopyTo(list, 0);
+			return list;
 		}
 	}
 }
