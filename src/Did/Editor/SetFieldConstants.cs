@@ -239,16 +239,10 @@ namespace Privifen.Did.Editor
         /// <returns>How many results changed.</returns>
         private int ReplaceQueryResults(string fldName)
         {
-            if (!QueryResultCheckbox.Checked)
-            {
-                return 0;
-            }
-
             int updates = 0;
             foreach (DataInterfaceDefinition.ResultRow r in did.Result.Rows)
             {
-                if (r.name == fldName && r.ResultsRow.QueryRow.name.Contains(queryPreFix.Text)
-                    && SetValuesColumn(r))
+                if (QueryResultCheckbox.Checked && r.name == fldName && SetValuesColumn(r, r.ResultsRow.QueryRow))
                 {
                     updates++;
                 }
@@ -263,16 +257,10 @@ namespace Privifen.Did.Editor
         /// <returns>How many parameters changed.</returns>
         private int ReplaceQueryParameters(string fldName)
         {
-            if (!QueryParameterCheckbox.Checked)
-            {
-                return 0;
-            }
-
             int updates = 0;
             foreach (DataInterfaceDefinition.ParameterRow p in did.Parameter.Rows)
             {
-                if (p.name == fldName && p.ParametersRow.QueryRow.name.Contains(queryPreFix.Text)
-                    && SetValuesColumn(p))
+                if (QueryParameterCheckbox.Checked && p.name == fldName && SetValuesColumn(p, p.ParametersRow.QueryRow))
                 {
                     updates++;
                 }
@@ -281,12 +269,13 @@ namespace Privifen.Did.Editor
         }
 
         /// <summary>
-        /// Sets the chosen values column of the row, where its table has that column (results have
-        /// no ValuesTable).
+        /// Sets the chosen values column of the row, where its query's name contains the prefix and
+        /// its table has that column (results have no ValuesTable).
         /// </summary>
-        private bool SetValuesColumn(System.Data.DataRow row)
+        private bool SetValuesColumn(System.Data.DataRow row, DataInterfaceDefinition.QueryRow query)
         {
-            if (valuesType.SelectedItem == null || !row.Table.Columns.Contains(valuesType.SelectedItem.ToString()))
+            if (!query.name.Contains(queryPreFix.Text) || valuesType.SelectedItem == null
+                || !row.Table.Columns.Contains(valuesType.SelectedItem.ToString()))
             {
                 return false;
             }
