@@ -25,8 +25,9 @@ namespace Privifen.Did.Editor
 		/// </summary>
 		private bool queryParamsWindow;
 		/// <summary>
-		/// This tracks unsaved parameter edits. It is set by valuesQueryCombo_TextChanged and
-		/// cleared after every populate or save.
+		/// This decides whether the user is asked to save pending edits. It is set by
+		/// valuesQueryCombo_TextChanged and cleared after every populate or save; the saves
+		/// themselves go by the field panels' own isDirty flags.
 		/// </summary>
 		private bool dirtyData;
 
@@ -301,7 +302,6 @@ namespace Privifen.Did.Editor
 		/// </summary>
 		private void SaveParameters()
 		{
-			// The parameters panel marks its own edits, as the results panel does.
 			if (selectedParamsRow != null && queryParamsFields.isDirty)
 			{
 				selectedParamsRow.name = queryParamsFields.GetName();
@@ -318,8 +318,7 @@ namespace Privifen.Did.Editor
 		/// </summary>
 		private void SaveResults()
 		{
-			// Results use the control's own isDirty flag rather than dirtyData, so a results save
-			// does not depend on valuesQueryCombo_TextChanged.
+			// Like parameters, results use the control's own isDirty flag rather than dirtyData.
 			if (selectedResultsRow != null && queryResultsFields.isDirty)
 			{
 				selectedResultsRow.name = queryResultsFields.GetName();

@@ -9,6 +9,7 @@ namespace Privifen.Did.Editor
     using System.Data.SqlClient;
     using System.Text;
     using System.Windows.Forms;
+    using Privifen.Library.Data.Did;
 
     /// <summary>
     /// This class is used to build XmlNodes from the values returned by queries from a database connection.
@@ -195,14 +196,14 @@ namespace Privifen.Did.Editor
         /// </summary>
         public void GetQueryResults()
         {
-            Privifen.Library.Data.Did.DataInterfaceDefinition did = didEditor.DatabaseDid;
-            foreach (Privifen.Library.Data.Did.DataInterfaceDefinition.QueryRow query in did.Query)
+            DataInterfaceDefinition did = didEditor.DatabaseDid;
+            foreach (DataInterfaceDefinition.QueryRow query in did.Query)
             {
                 string sqlQueryText = null;
                 if (didEditor.ConnectionInfo.queryType == QueryType.StoredProcedure)
                 {
                     ArrayList paramValues = new ArrayList();
-                    foreach (Privifen.Library.Data.Did.DataInterfaceDefinition.ParameterRow parameter in did.Parameter)
+                    foreach (DataInterfaceDefinition.ParameterRow parameter in did.Parameter)
                     {
                         if (parameter.ParametersRow.QueryRow == query)
                             paramValues.Add(parameter.name);
@@ -217,7 +218,7 @@ namespace Privifen.Did.Editor
                     continue;
                 foreach (DataColumn column in table.Columns)
                 {
-                    Privifen.Library.Data.Did.DataInterfaceDefinition.ResultRow result = did.AddResultRow(query, column.ColumnName);
+                    DataInterfaceDefinition.ResultRow result = did.AddResultRow(query, column.ColumnName);
                     result.description = FormatFriendlyName(column.ColumnName);
                     result.type = column.DataType.ToString();
                     if (table.Rows.Count > 0)
