@@ -188,6 +188,51 @@ namespace Privifen.Did.Editor.Tests
 			});
 		}
 
+		[Theory]
+		[InlineData("ConfigureQueriesMenu", "closeButton")]
+		[InlineData("ConfigureParametersMenuItems", "closeButton")]
+		[InlineData("setConstantParamResultsMenuItem", "CloseButton")]
+		[InlineData("setConstantQueryValuesMenuItem", "closeButton")]
+		public void ADialogClosedByItsOwnButtonLeavesTheMainWindowEnabled(string menuItem, string closeButton)
+		{
+			Ui.Run(delegate
+			{
+				DidEditorMainForm form = OpenSample();
+				bool clicked = false, stuck = false;
+				using (Timer timer = new Timer())
+				{
+					// Clicks the modal dialog's own close button; should the dialog stay open, it is
+					// closed here so the test cannot hang.
+					timer.Interval = 200;
+					timer.Tick += delegate
+					{
+						foreach (Form dialog in new System.Collections.ArrayList(Application.OpenForms))
+						{
+							if (dialog == form || !dialog.Visible)
+								continue;
+							if (clicked)
+							{
+								stuck = true;
+								dialog.Close();
+							}
+							else
+							{
+								clicked = true;
+								Ui.Get<Button>(dialog, closeButton).PerformClick();
+							}
+						}
+					};
+					timer.Start();
+
+					Ui.Get<MenuItem>(form, menuItem).PerformClick();
+				}
+
+				Assert.True(clicked);
+				Assert.False(stuck);
+				Assert.True(form.Enabled);
+			});
+		}
+
 		private static DidEditorMainForm OpenSample()
 		{
 			DidEditorMainForm form = Ui.Shown(new DidEditorMainForm());

@@ -796,8 +796,8 @@ namespace Privifen.Did.Editor
                 SaveNewEntries();
             }
 
-            // Dispose here closes and releases the form itself. It is not used again after this
-            // call.
+            // Under Mono a modal form disposed without Close leaves its owner disabled.
+            Close();
             Dispose();
         }
 

@@ -345,8 +345,9 @@ namespace Privifen.Did.Editor
 		{
 			if (SaveAskUser(dirtyData))
 				SaveRoutine();
-			// Pending edits are offered for saving before the form is disposed. Declining discards
-			// them.
+			// Pending edits are offered for saving before the form closes. Declining discards them.
+			// Under Mono a modal form disposed without Close leaves its owner disabled.
+			Close();
 			Dispose();
 		}
 

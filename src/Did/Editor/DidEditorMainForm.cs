@@ -862,6 +862,9 @@ namespace Privifen.Did.Editor
 		private static void Main() 
 		{
             Application.EnableVisualStyles();
+			// Under Mono an exception that leaves an event handler ends the program unless this
+			// event is handled; .NET shows it and goes on.
+			Application.ThreadException += delegate(object sender, ThreadExceptionEventArgs e) { MessageBox.Show(e.Exception.Message); };
 			Application.Run(new DidEditorMainForm());
 		}	
 

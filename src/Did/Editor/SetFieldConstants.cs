@@ -289,7 +289,8 @@ namespace Privifen.Did.Editor
 
         private void CloseButton_Click(object sender, EventArgs e)
         {
-            // Close disposes the form directly, so the instance cannot be shown again afterwards.
+            // Under Mono a modal form disposed without Close leaves its owner disabled.
+            this.Close();
             this.Dispose();
         }
 

@@ -286,7 +286,8 @@ namespace Privifen.Library.Data.Did
         /// </summary>
         private void closeButton_Click(object sender, EventArgs e)
         {
-            // The Done button disposes the form directly, and this is what closes the dialog.
+            // Under Mono a modal form disposed without Close leaves its owner disabled.
+            base.Close();
             base.Dispose();
         }
         #endregion Events
