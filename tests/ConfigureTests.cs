@@ -29,12 +29,14 @@ namespace Privifen.Did.Editor.Tests
 				Assert.Equal("30", Ui.Get<TextBox>(dialog, "QueryIntervalText").Text);
 				Button save = Ui.Get<Button>(dialog, "saveButton");
 				Assert.False(save.Enabled);
+				Ui.Get<TextBox>(dialog, "BaseOffsetText").Text = "12";
 				Type(dialog, "CategoryText", "Teams");
 				Assert.True(save.Enabled);
 				save.PerformClick();
 
 				DataInterfaceDefinition.QueryRow teams = (DataInterfaceDefinition.QueryRow)did.Query.Rows[1];
 				Assert.Equal("Teams", teams.category);
+				Assert.Equal(12u, teams.baseoffset);
 				Assert.False(save.Enabled);
 				Assert.Equal("Teams", Ui.Get<DataGridView>(form, "queriesGrid").Rows[1].Cells[1].Value);
 
@@ -49,7 +51,7 @@ namespace Privifen.Did.Editor.Tests
 		}
 
 		[Fact]
-		public void ConfigureParametersSavesTheSelectedParameter()
+		public void ConfigureParametersSavesTheSelectedParameterOfTheSelectedQuery()
 		{
 			Ui.Run(delegate
 			{
@@ -58,7 +60,7 @@ namespace Privifen.Did.Editor.Tests
 				DataEntryQueryData dialog = new DataEntryQueryData(form.CommonStrings, form, did, null, true, form.ConnectionInfo);
 				dialog.Init();
 				Ui.Shown(dialog);
-				Ui.Get<ComboBox>(dialog, "queryNameComboBox").SelectedIndex = 0;
+				Ui.Get<ComboBox>(dialog, "queryNameComboBox").SelectedIndex = 1;
 				ListBox parameters = Ui.Get<ListBox>(dialog, "queryListBox");
 				Assert.Equal(new object[] { "Team", "Season" }, parameters.Items.Cast());
 
@@ -69,22 +71,23 @@ namespace Privifen.Did.Editor.Tests
 				Ui.Get<CheckBox>(fields, "optionalCheckBox").Checked = false;
 				Ui.Get<Button>(dialog, "saveButton").PerformClick();
 
-				DataInterfaceDefinition.ParameterRow season = (DataInterfaceDefinition.ParameterRow)did.Parameter.Rows[1];
+				// Both queries have a Season parameter; the second query's is the one saved.
+				DataInterfaceDefinition.ParameterRow season = (DataInterfaceDefinition.ParameterRow)did.Parameter.Rows[3];
 				Assert.Equal("Season", season.name);
 				Assert.Equal("Season, as 2025-26", season.description);
 				Assert.False(season.optional);
-				Assert.True(((DataInterfaceDefinition.ParameterRow)did.Parameter.Rows[3]).optional);
+				Assert.True(((DataInterfaceDefinition.ParameterRow)did.Parameter.Rows[1]).optional);
 			});
 		}
 
 		[Fact]
-		public void ConfigureResultsSavesTheSelectedResult()
+		public void ConfigureResultsSavesTheSelectedResultOfTheSelectedQueryWithItsOwnJustification()
 		{
 			Ui.Run(delegate
 			{
 				DidEditorMainForm form = OpenSample();
 				DataInterfaceDefinition did = Ui.Get<DataInterfaceDefinition>(form, "did");
-				DataEntryQueryData dialog = new DataEntryQueryData(form.CommonStrings, form, did, "uspGetScores", false, form.ConnectionInfo);
+				DataEntryQueryData dialog = new DataEntryQueryData(form.CommonStrings, form, did, "uspGetTeams", false, form.ConnectionInfo);
 				dialog.Init();
 				Ui.Shown(dialog);
 				ListBox results = Ui.Get<ListBox>(dialog, "queryListBox");
@@ -103,7 +106,8 @@ namespace Privifen.Did.Editor.Tests
 				Ui.Get<CheckBox>(fields, "showCheckBox").Checked = true;
 				Ui.Get<Button>(dialog, "saveButton").PerformClick();
 
-				DataInterfaceDefinition.ResultRow teamId = (DataInterfaceDefinition.ResultRow)did.Result.Rows[0];
+				DataInterfaceDefinition.ResultRow teamId = (DataInterfaceDefinition.ResultRow)did.Result.Rows[2];
+				Assert.Equal(0u, ((DataInterfaceDefinition.ResultRow)did.Result.Rows[0]).offset);
 				Assert.Equal(2u, teamId.offset);
 				Assert.Equal(6u, teamId.length);
 				Assert.Equal("7", teamId.sampleData);
@@ -112,6 +116,13 @@ namespace Privifen.Did.Editor.Tests
 				Assert.Equal("TeamFont", teamId.rtdFontField);
 				Assert.Equal("Blink", teamId.rtdEffectField);
 				Assert.Equal("Right", teamId.rtdJustification);
+
+				results.SelectedIndex = 1;
+				Type(fields, "descriptionText", "Home points");
+				Ui.Get<Button>(dialog, "saveButton").PerformClick();
+				DataInterfaceDefinition.ResultRow homeScore = (DataInterfaceDefinition.ResultRow)did.Result.Rows[3];
+				Assert.Equal("Home points", homeScore.description);
+				Assert.NotEqual("Right", homeScore.rtdJustification);
 			});
 		}
 

@@ -133,6 +133,16 @@ namespace Privifen.Did.Editor.Tests
 					ComboBox values = Ui.Get<ComboBox>(dialog, "valuesQueryCombo");
 					Assert.Contains(type == QueryType.DatabaseTable ? "didtest_team" : "uspDidTestScores", values.Items.Cast());
 					Assert.DoesNotContain(type == QueryType.DatabaseTable ? "uspDidTestScores" : "didtest_team", values.Items.Cast());
+
+					// The "..." button of Configure Parameters' (or Results') panel fills its list.
+					foreach (string panel in new string[] { "queryParamsFields", "queryResultsFields" })
+					{
+						DataEntryQueryData entry = Ui.Shown(new DataEntryQueryData(form.CommonStrings, form, Ui.Get<DataInterfaceDefinition>(form, "did"), null, panel == "queryParamsFields", form.ConnectionInfo));
+						ComboBox list = (ComboBox)Ui.Call(Ui.Get<Control>(entry, panel), "GetValuesQueryCombo");
+						list.Items.Clear();
+						Ui.Get<Button>(Ui.Get<Control>(entry, panel), "valuesQueryButton").PerformClick();
+						Assert.Contains(type == QueryType.DatabaseTable ? "didtest_team" : "uspDidTestScores", list.Items.Cast());
+					}
 				}
 			});
 		}

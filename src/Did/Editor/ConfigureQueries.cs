@@ -616,6 +616,7 @@ namespace Privifen.Did.Editor
                     // category through type are already written to the row, and the remaining
                     // fields and the flags stay unchanged.
                     query.interval = uint.Parse(QueryIntervalText.Text);
+                    query.baseoffset = uint.Parse(BaseOffsetText.Text);
                     query.valuesquery = valuesQueryCombo.Text;
                     query.dynamic = DynamicCheckBox.Checked;
                     query.show = ShowCheckBox.Checked;

@@ -49,6 +49,8 @@ namespace Privifen.Did.Editor
 			dirtyData = false;
 			queryParamsWindow = queryParamsDialog;
 			connectData = connectionInfo;
+			queryParamsFields.Controls["valuesQueryButton"].Click += new EventHandler(valuesQueryButton_Click);
+			queryResultsFields.Controls["valuesQueryButton"].Click += new EventHandler(valuesQueryButton_Click);
 		}
 
 		public void Init()
@@ -225,10 +227,9 @@ namespace Privifen.Did.Editor
 				return;
 
 			selectedParamsRow = null;
-			// The lookup is by name across all parameters of every query. If two queries share a
-			// parameter name, the first match wins, even when it belongs to another query.
 			foreach (DataInterfaceDefinition.ParameterRow row in did.Parameter)
-				if (row.name == queryListBox.SelectedItem.ToString())
+				if (row.name == queryListBox.SelectedItem.ToString()
+					&& row.ParametersRow.QueryRow.name == queryNameComboBox.SelectedItem.ToString())
 				{
 					selectedParamsRow = row;
 					break;
@@ -255,10 +256,9 @@ namespace Privifen.Did.Editor
 		private void PopulateResultsFields()
 		{
 			selectedResultsRow = null;
-			// As with parameters, the first result with a matching name is taken, whatever its
-			// query.
 			foreach (DataInterfaceDefinition.ResultRow row in did.Result)
-				if (row.name == queryListBox.SelectedItem.ToString())
+				if (row.name == queryListBox.SelectedItem.ToString()
+					&& row.ResultsRow.QueryRow.name == queryNameComboBox.SelectedItem.ToString())
 				{
 					selectedResultsRow = row;
 					break;
@@ -279,6 +279,7 @@ namespace Privifen.Did.Editor
 				queryResultsFields.SetRTDColorField(selectedResultsRow.rtdColorField);
 				queryResultsFields.SetRTDFontField(selectedResultsRow.rtdFontField);
 				queryResultsFields.SetRTDEffectField(selectedResultsRow.rtdEffectField);
+				queryResultsFields.SetRTDJustification(selectedResultsRow.rtdJustification);
 
 				dirtyData = false;
 			}
@@ -333,8 +334,6 @@ namespace Privifen.Did.Editor
 				selectedResultsRow.rtdColorField = queryResultsFields.GetRTDColorField();
 				selectedResultsRow.rtdFontField = queryResultsFields.GetRTDFontField();
 				selectedResultsRow.rtdEffectField = queryResultsFields.GetRTDEffectField();
-				// rtdJustification is written back here, but it is never loaded into the fields
-				// when a row is selected.
 				selectedResultsRow.rtdJustification = queryResultsFields.GetRTDJustification();
 
 				dirtyData = false;

@@ -219,6 +219,11 @@ namespace Privifen.Library.Data.Did
         {
             rtdEffectFieldText.Text = rtdEffectField;
         }
+
+        public void SetRTDJustification(string rtdJustification)
+        {
+            rtdJustificationCombo.Text = rtdJustification;
+        }
         #endregion //Sets
         
     } // End of class
