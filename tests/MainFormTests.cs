@@ -118,6 +118,72 @@ namespace Privifen.Did.Editor.Tests
 			});
 		}
 
+		[Fact]
+		public void AFollowedLinkIsLeftForTheNextQueryAndForOpenAndClose()
+		{
+			Ui.Run(delegate
+			{
+				DidEditorMainForm form = Ui.Shown(new DidEditorMainForm(null));
+				Open(form, Ui.WriteSampleDid("Scores", false));
+				DataGridView queries = Ui.Get<DataGridView>(form, "queriesGrid");
+				DataGrid parameters = Ui.Get<DataGrid>(form, "tablesGrid");
+				DataGrid results = Ui.Get<DataGrid>(form, "dataResultsGrid");
+				queries.CurrentCell = queries.Rows[1].Cells[0];
+				FollowLinks(parameters, results);
+
+				queries.CurrentCell = queries.Rows[0].Cells[0];
+				// The grids are back on the query's own Parameters and Results rows.
+				Assert.Equal("", parameters.DataMember);
+				Assert.Equal("", results.DataMember);
+				FollowLinks(parameters, results);
+
+				Open(form, Ui.WriteSampleDid("Other", false));
+				queries.CurrentCell = queries.Rows[1].Cells[0];
+				Application.DoEvents();
+				int secondQuery = ((DataInterfaceDefinition.QueryRow)Ui.Get<DataInterfaceDefinition>(form, "did").Query.Rows[1]).Query_Id;
+				Assert.Equal(secondQuery, ((DataView)parameters.DataSource)[0]["Query_Id"]);
+				Assert.Equal("", parameters.DataMember);
+				Assert.Equal("", results.DataMember);
+
+				FollowLinks(parameters, results);
+				Ui.Call(form, "CloseDidFile");
+				Application.DoEvents();
+				Assert.Null(Ui.Get<string>(form, "filePath"));
+			});
+		}
+
+		/// <summary>
+		/// Follows the link of each lower grid's first row, as a click on it does.
+		/// </summary>
+		private static void FollowLinks(DataGrid parameters, DataGrid results)
+		{
+			parameters.CurrentRowIndex = 0;
+			parameters.NavigateTo(0, "Parameters_Parameter");
+			results.CurrentRowIndex = 0;
+			results.NavigateTo(0, "Results_Result");
+			Application.DoEvents();
+			Assert.Equal(".Parameters_Parameter", parameters.DataMember);
+		}
+
+		[Fact]
+		public void AfterSortingEachQueryShowsItsOwnParametersAndResults()
+		{
+			Ui.Run(delegate
+			{
+				DidEditorMainForm form = Ui.Shown(new DidEditorMainForm(null));
+				Open(form, Ui.WriteSampleDid("Scores", false));
+				DataGridView queries = Ui.Get<DataGridView>(form, "queriesGrid");
+				queries.Sort(queries.Columns[0], System.ComponentModel.ListSortDirection.Descending);
+
+				queries.CurrentCell = queries.Rows[1].Cells[0];
+
+				Assert.Equal("uspGetScores", queries.CurrentRow.Cells[0].Value);
+				int firstQuery = ((DataInterfaceDefinition.QueryRow)Ui.Get<DataInterfaceDefinition>(form, "did").Query.Rows[0]).Query_Id;
+				Assert.Equal(firstQuery, ((DataView)Ui.Get<DataGrid>(form, "tablesGrid").DataSource)[0]["Query_Id"]);
+				Assert.Equal(firstQuery, ((DataView)Ui.Get<DataGrid>(form, "dataResultsGrid").DataSource)[0]["Query_Id"]);
+			});
+		}
+
 		[Theory]
 		[InlineData(false)]
 		[InlineData(true)]

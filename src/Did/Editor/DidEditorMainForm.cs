@@ -1217,7 +1217,9 @@ namespace Privifen.Did.Editor
 				return;
 			}
             
-			queryIndex = queriesGrid.CurrentRow.Index;
+			// The index of the bound query row: a sorted grid's row index is not the table's.
+			DataRowView currentQuery = queriesGrid.CurrentRow.DataBoundItem as DataRowView;
+			queryIndex = currentQuery == null ? -1 : did.Query.Rows.IndexOf(currentQuery.Row);
 
 			// Check empty table cases
 			bool isEmptyTable = CheckIfEmptyTable(queryIndex, "Query Parameters");
@@ -1343,6 +1345,12 @@ namespace Privifen.Did.Editor
 		/// </summary>
 		private void CloseDidFile()
 		{
+			// The lower grids leave any followed link, and the next definition gets fresh views:
+			// Mono's DataGrid keeps the old definition's relations for a view it navigated back to.
+			tablesGrid.NavigateBack();
+			dataResultsGrid.NavigateBack();
+			dataQueryView = new DataView();
+			dataResultsView = new DataView();
 			try
 			{
 				// Clear may throw while the bound grids still refer to the data; that error is
@@ -1533,6 +1541,8 @@ namespace Privifen.Did.Editor
 
 			if (tableName == "QueryParams")
 			{
+				// A grid that followed a link keeps the child rows until it navigates back.
+				tablesGrid.NavigateBack();
 				dataQueryView.Table = did.Parameters;
 				tablesGroupBox.Text = "Query Parameters Table";
 				// The filter compares Query_Id as quoted text, so only parameter rows belonging to
@@ -1543,6 +1553,7 @@ namespace Privifen.Did.Editor
 			}
 			else
 			{
+				dataResultsGrid.NavigateBack();
 				dataResultsView.Table = did.Results;
 				queryResultsGroupBox.Text = "Query Results Table";
 				dataResultsView.RowFilter = "Query_Id = '" + queriesRow.Query_Id.ToString() + "'";
