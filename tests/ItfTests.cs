@@ -10,7 +10,8 @@ namespace Privifen.Did.Editor.Tests
 {
 	public class ItfTests
 	{
-		private const string Itf = "; scores feed\n[Scores]\nTEAM_ID=0,4\nHOME_SCORE = 4, 3\n\n[Teams]\nTEAM_NAME=0,30\n";
+		// Its line AWAY_SCORE 7 3 is malformed, and skipped.
+		private const string Itf = "; scores feed\n[Scores]\nTEAM_ID=0,4\nHOME_SCORE = 4, 3\nAWAY_SCORE 7 3\n\n[Teams]\nTEAM_NAME=0,30\n";
 
 		[Fact]
 		public void ImportOpensTheDefinitionNamedAfterTheItfWithoutWritingIt()
@@ -45,21 +46,20 @@ namespace Privifen.Did.Editor.Tests
 			});
 		}
 
-		[Theory]
-		[InlineData("[Scores]\nTEAM_ID=0,4\nHOME_SCORE=4\n", 3)]
-		[InlineData("TEAM_ID=0,4\n", 1)]
-		[InlineData("[Scores]\n=0,4\n", 2)]
-		[InlineData("[Scores]\nTEAM_ID=zero,4\n", 2)]
-		public void ABadLineNamesTheFileAndTheLine(string text, int line)
+		[Fact]
+		public void ALineThatIsNeitherASectionNorAFieldInOneIsSkipped()
 		{
 			Ui.Run(delegate
 			{
 				string itf = Path.GetFullPath("Bad.itf");
-				File.WriteAllText(itf, text);
+				File.WriteAllText(itf, "TEAM_ID=0,4\n[Scores]\n=0,4\nTEAM_ID=zero,4\nHOME_SCORE=4\nAWAY_SCORE=8,3\n");
 
-				FormatException error = Assert.Throws<FormatException>(delegate { DataInterfaceDefinition.CreateFromItf(itf); });
+				DataInterfaceDefinition did = DataInterfaceDefinition.CreateFromItf(itf);
 
-				Assert.Contains(itf + ", line " + line + ":", error.Message);
+				Assert.Equal(1, did.Query.Rows.Count);
+				DataInterfaceDefinition.ResultRow away = (DataInterfaceDefinition.ResultRow)Assert.Single(did.Result.Rows);
+				Assert.Equal("AWAY_SCORE", away.name);
+				Assert.Equal(8u, away.offset);
 			});
 		}
 
@@ -101,6 +101,7 @@ namespace Privifen.Did.Editor.Tests
 			foreach (string name in names)
 				File.WriteAllText(Path.Combine("itfs", name + ".itf"), Itf);
 			DidEditorMainForm form = Ui.Shown(new DidEditorMainForm());
+			DataInterfaceDefinition open = Ui.Get<DataInterfaceDefinition>(form, "did");
 			ProgressForm progress = Ui.Shown(new ProgressForm());
 			List<string> shown = new List<string>();
 			foreach (Control control in progress.Controls)
@@ -121,6 +122,8 @@ namespace Privifen.Did.Editor.Tests
 			ThreadPool.QueueUserWorkItem(delegate { Ui.Call(form, "ConvertItfDirectoryProc", new object[] { info }); });
 
 			Ui.PumpUntil(delegate { return !progress.Visible; });
+			// The open definition is not the one converted last.
+			Assert.Same(open, Ui.Get<DataInterfaceDefinition>(form, "did"));
 			return shown;
 		}
 	}

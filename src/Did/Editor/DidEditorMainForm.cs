@@ -1134,10 +1134,7 @@ namespace Privifen.Did.Editor
 				{
 					callback.SetText(Path.GetFileNameWithoutExtension(file));
 					callback.Increment(1);
-					// This assigns the form's did field from a worker thread, so after a batch run
-					// the form holds the last converted definition and no longer the one bound to
-					// the grids.
-					did = DataInterfaceDefinition.CreateFromItf(file);
+					DataInterfaceDefinition did = DataInterfaceDefinition.CreateFromItf(file);
 					string filePath = Path.ChangeExtension(file, "did");
 					did.Save(filePath);
 					// Abort is checked only after a file is saved, so the file being converted is

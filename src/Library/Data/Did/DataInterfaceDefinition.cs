@@ -260,7 +260,8 @@ namespace Privifen.Library.Data.Did
 		/// <summary>
 		/// Reads an ITF (input template) file into a new definition: one data source, provider ITF,
 		/// described by the file's name; a query per [QueryName] section; and a shown result per
-		/// Name=Offset,Length line. Blank lines and lines starting with ';' are skipped.
+		/// Name=Offset,Length line. Blank lines, lines starting with ';' and any other line that is
+		/// not of these forms are skipped.
 		/// </summary>
 		public static DataInterfaceDefinition CreateFromItf(string itfPath)
 		{
@@ -287,11 +288,7 @@ namespace Privifen.Library.Data.Did
 				uint offset = 0, length = 0;
 				if (query == null || equals < 1 || numbers.Length != 2
 					|| !uint.TryParse(numbers[0].Trim(), out offset) || !uint.TryParse(numbers[1].Trim(), out length))
-				{
-					throw new FormatException(string.Format(
-						"{0}, line {1}: \"{2}\" is neither a [QueryName] section nor a Name=Offset,Length field in a section.",
-						itfPath, i + 1, lines[i]));
-				}
+					continue;
 				ResultRow result = did.AddResultRow(query, line.Substring(0, equals).Trim());
 				result.offset = offset;
 				result.length = length;
