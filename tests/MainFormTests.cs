@@ -256,6 +256,27 @@ namespace Privifen.Did.Editor.Tests
 		}
 
 		/// <summary>
+		/// Clicks each query's row in the Queries grid, then checks that the grid and the definition
+		/// hold just these queries.
+		/// </summary>
+		internal static void AssertJustTheseQueries(DidEditorMainForm form, params string[] names)
+		{
+			DataGridView queries = Ui.Get<DataGridView>(form, "queriesGrid");
+			for (int row = 0; row < names.Length; row++)
+			{
+				queries.CurrentCell = queries.Rows[row].Cells[0];
+				Application.DoEvents();
+			}
+			DataInterfaceDefinition did = Ui.Get<DataInterfaceDefinition>(form, "did");
+			Assert.Equal(names.Length, did.Query.Rows.Count);
+			for (int row = 0; row < names.Length; row++)
+			{
+				Assert.Equal(names[row], ((DataInterfaceDefinition.QueryRow)did.Query.Rows[row]).name);
+				Assert.Equal(names[row], queries.Rows[row].Cells[0].Value);
+			}
+		}
+
+		/// <summary>
 		/// What File > Open does with the file chosen in its dialog, once the open definition's
 		/// save prompt is answered.
 		/// </summary>

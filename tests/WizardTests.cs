@@ -44,7 +44,7 @@ namespace Privifen.Did.Editor.Tests
 		}
 
 		[Fact]
-		public void ProceduresImportOverOdbcWithoutParametersOrResults()
+		public void ProceduresImportOverOdbcWithTheirParametersButNoResults()
 		{
 			Ui.Run(delegate
 			{
@@ -54,9 +54,15 @@ namespace Privifen.Did.Editor.Tests
 				RunWizard(form, true);
 
 				DataInterfaceDefinition did = Ui.Get<DataInterfaceDefinition>(form, "did");
-				Assert.Equal("uspDidTestScores", ((DataInterfaceDefinition.QueryRow)did.Query.Rows[0]).name);
-				Assert.Equal(1, did.Query.Rows.Count);
-				Assert.Equal(0, did.Parameter.Rows.Count);
+				MainFormTests.AssertJustTheseQueries(form, "uspDidTestScores");
+				Assert.Equal(2, did.Parameter.Rows.Count);
+				DataInterfaceDefinition.ParameterRow team = (DataInterfaceDefinition.ParameterRow)did.Parameter.Rows[0];
+				DataInterfaceDefinition.ParameterRow season = (DataInterfaceDefinition.ParameterRow)did.Parameter.Rows[1];
+				Assert.Equal("Team", team.name);
+				Assert.Equal("System.Int32", team.type);
+				Assert.Equal("Season", season.name);
+				Assert.Equal("System.String", season.type);
+				Assert.Same(did.Query.Rows[0], season.ParametersRow.QueryRow);
 				Assert.Equal(0, did.Result.Rows.Count);
 			});
 		}

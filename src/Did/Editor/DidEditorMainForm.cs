@@ -1645,10 +1645,14 @@ namespace Privifen.Did.Editor
 		/// </summary>
 		private void MergeDatabaseInfo()
 		{
+			// Under Mono, a DataGridView whose empty bound table gets its first row moves onto its
+			// new-row line and starts a blank row there, which later clicks commit.
+			queriesGrid.AllowUserToAddRows = false;
 			foreach (DataInterfaceDefinition.QueryRow query in databaseDid.Query)
 			{
 				did.ImportQuery(query);
 			}
+			queriesGrid.AllowUserToAddRows = true;
 		}
 
 		#endregion Helpers
@@ -1690,6 +1694,8 @@ namespace Privifen.Did.Editor
 
 		private void addQueryMenuItem_Click(object sender, EventArgs e)
 		{
+			// As in MergeDatabaseInfo: Mono's grid would start a blank row on an empty table.
+			queriesGrid.AllowUserToAddRows = false;
 			try
 			{
 				AddQuery addQueryForm = new AddQuery(did, this);
@@ -1699,6 +1705,7 @@ namespace Privifen.Did.Editor
 			{
 				MessageBox.Show(ex.Message);
 			}
+			queriesGrid.AllowUserToAddRows = true;
 		}
 
 		private void ConfigureQueriesMenu_Click(object sender, EventArgs e)

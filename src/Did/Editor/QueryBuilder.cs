@@ -434,7 +434,7 @@ namespace Privifen.Did.Editor
 						if (this.didEditor.ConnectionInfo.queryType == QueryType.DatabaseTable)
 							{ adoAdapter.SelectCommand.CommandText = this.didEditor.CommonStrings.DefaultSelectCommand + tableName; }
 						else
-							{ adoAdapter.SelectCommand.CommandText = this.didEditor.CommonStrings.StoredProcedureSelectCommand + " AND SPECIFIC_NAME = '" + tableName.Replace("'", "''") + "'"; }
+							{ adoAdapter.SelectCommand.CommandText = this.didEditor.CommonStrings.ParameterSelectCommand + tableName.Replace("'", "''") + "'"; }
 						adoAdapter.Fill(this.databaseDataSet, tableName);
 					}
 				}
@@ -463,7 +463,7 @@ namespace Privifen.Did.Editor
 						if (this.didEditor.ConnectionInfo.queryType == QueryType.DatabaseTable)
 							{ odbcAdapter.SelectCommand.CommandText = this.didEditor.CommonStrings.DefaultSelectCommand + tableName; }
 						else
-							{ odbcAdapter.SelectCommand.CommandText = this.didEditor.CommonStrings.StoredProcedureSelectCommand + " AND SPECIFIC_NAME = '" + tableName.Replace("'", "''") + "'"; }
+							{ odbcAdapter.SelectCommand.CommandText = this.didEditor.CommonStrings.ParameterSelectCommand + tableName.Replace("'", "''") + "'"; }
 						odbcAdapter.Fill(this.databaseDataSet, tableName);
 					}
 				}
