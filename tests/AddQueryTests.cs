@@ -41,34 +41,13 @@ namespace Privifen.Did.Editor.Tests
 			{
 				Database.Make();
 				DidEditorMainForm form = Ui.Shown(new DidEditorMainForm());
-				bool done = false;
-				using (Timer timer = new Timer())
+				Ui.Modal(form, Ui.Get<MenuItem>(form, "addQueryMenuItem"), delegate (Form dialog)
 				{
-					// Fills the modal dialog as a user does and presses OK; should it stay open, it
-					// is closed here so the test cannot hang.
-					timer.Interval = 200;
-					timer.Tick += delegate
-					{
-						foreach (Form dialog in new System.Collections.ArrayList(Application.OpenForms))
-						{
-							if (!(dialog is AddQuery) || !dialog.Visible)
-								continue;
-							if (done)
-							{
-								dialog.Close();
-								continue;
-							}
-							done = true;
-							Database.Enter(dialog);
-							Ui.Get<Button>(dialog, "connectButton").PerformClick();
-							Filter((AddQuery)dialog, "didtest_");
-							Ui.Get<Button>(dialog, "okButton").PerformClick();
-						}
-					};
-					timer.Start();
-
-					Ui.Get<MenuItem>(form, "addQueryMenuItem").PerformClick();
-				}
+					Database.Enter(dialog);
+					Ui.Get<Button>(dialog, "connectButton").PerformClick();
+					Filter((AddQuery)dialog, "didtest_");
+					Ui.Get<Button>(dialog, "okButton").PerformClick();
+				});
 
 				MainFormTests.AssertJustTheseQueries(form, "didtest_game", "didtest_team");
 			});

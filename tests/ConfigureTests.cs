@@ -209,37 +209,11 @@ namespace Privifen.Did.Editor.Tests
 			Ui.Run(delegate
 			{
 				DidEditorMainForm form = OpenSample();
-				bool clicked = false, stuck = false;
-				using (Timer timer = new Timer())
+				// The dialog closes by its own button, not by the helper's fallback.
+				Assert.True(Ui.Modal(form, Ui.Get<MenuItem>(form, menuItem), delegate (Form dialog)
 				{
-					// Clicks the modal dialog's own close button; should the dialog stay open, it is
-					// closed here so the test cannot hang.
-					timer.Interval = 200;
-					timer.Tick += delegate
-					{
-						foreach (Form dialog in new System.Collections.ArrayList(Application.OpenForms))
-						{
-							if (dialog == form || !dialog.Visible)
-								continue;
-							if (clicked)
-							{
-								stuck = true;
-								dialog.Close();
-							}
-							else
-							{
-								clicked = true;
-								Ui.Get<Button>(dialog, closeButton).PerformClick();
-							}
-						}
-					};
-					timer.Start();
-
-					Ui.Get<MenuItem>(form, menuItem).PerformClick();
-				}
-
-				Assert.True(clicked);
-				Assert.False(stuck);
+					Ui.Get<Button>(dialog, closeButton).PerformClick();
+				}));
 				Assert.True(form.Enabled);
 			});
 		}

@@ -122,6 +122,42 @@ namespace Privifen.Did.Editor.Tests
 		}
 
 		/// <summary>
+		/// Clicks the menu item, which shows a modal dialog, and acts on that dialog as a user does.
+		/// Should the dialog stay open after that, it is closed here so the test cannot hang, and
+		/// the result is false.
+		/// </summary>
+		public static bool Modal(Form owner, MenuItem menuItem, Action<Form> act)
+		{
+			bool acted = false, closedHere = false;
+			using (System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer())
+			{
+				timer.Interval = 200;
+				timer.Tick += delegate
+				{
+					foreach (Form dialog in new System.Collections.ArrayList(Application.OpenForms))
+					{
+						if (dialog == owner || !dialog.Visible)
+							continue;
+						if (acted)
+						{
+							closedHere = true;
+							dialog.Close();
+						}
+						else
+						{
+							acted = true;
+							act(dialog);
+						}
+					}
+				};
+				timer.Start();
+				menuItem.PerformClick();
+			}
+			Assert.True(acted);
+			return !closedHere;
+		}
+
+		/// <summary>
 		/// Writes a definition of two queries, uspGetScores and uspGetTeams, each with two parameters
 		/// and two results, to the did folder under the given name, and gives its path.
 		/// </summary>
