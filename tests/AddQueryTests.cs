@@ -79,6 +79,8 @@ namespace Privifen.Did.Editor.Tests
 				Assert.Equal("Team", team.name);
 				Assert.Equal("System.Int32", team.type);
 				Assert.Same(did.Query.Rows[0], team.ParametersRow.QueryRow);
+				// A parameter's database float is double precision.
+				Assert.Equal("System.Double", AddQuery.GetSystemType("float"));
 			});
 		}
 

@@ -44,7 +44,7 @@ namespace Privifen.Did.Editor.Tests
 				Type(dialog, "QueryIntervalText", "soon");
 				Ui.Get<CheckBox>(dialog, "ShowCheckBox").Checked = false;
 				Assert.Throws<FormatException>(delegate { save.PerformClick(); });
-				Assert.Equal("Later", teams.category);
+				Assert.Equal("Teams", teams.category);
 				Assert.Equal(30u, teams.interval);
 				Assert.True(teams.show);
 			});
@@ -196,6 +196,22 @@ namespace Privifen.Did.Editor.Tests
 				Ui.Get<Button>(dialog, "descriptionUpdateButton").PerformClick();
 				Assert.Equal("Fetch  Scores", scores.description);
 				Assert.Equal("Fetch  Teams", teams.description);
+
+				// The pre-fix to ignore is removed where it stands in the name.
+				Ui.Get<TextBox>(dialog, "reqPreFixText").Text = "GetT";
+				Ui.Get<TextBox>(dialog, "preFixIgnore").Text = "Get";
+				Ui.Get<RadioButton>(dialog, "useQueryNameRadio").Checked = true;
+				Ui.Get<Button>(dialog, "descriptionUpdateButton").PerformClick();
+				Assert.Equal("uspTeams", teams.description);
+
+				// An abbreviation that ends the name is replaced too.
+				Ui.Get<TextBox>(dialog, "reqPreFixText").Text = "uspGetT";
+				Ui.Get<TextBox>(dialog, "preFixIgnore").Text = "usp";
+				Ui.Get<RadioButton>(dialog, "usePascalRadio").Checked = true;
+				Ui.Get<TextBox>(dialog, "abbrevDescText").Text = "Teams";
+				Ui.Get<TextBox>(dialog, "abbrevDescReplaceText").Text = "Squads";
+				Ui.Get<Button>(dialog, "descriptionUpdateButton").PerformClick();
+				Assert.Equal(" GetSquads ", teams.description);
 			});
 		}
 

@@ -68,7 +68,8 @@ namespace Privifen.Did.Editor.Tests
 		{
 			Ui.Run(delegate
 			{
-				List<string> shown = Convert(new string[] { "Feed", "Other" }, false);
+				Exception error;
+				List<string> shown = Convert(new string[] { "Feed", "Other" }, false, out error);
 
 				Assert.Contains("Feed", shown);
 				Assert.Contains("Other", shown);
@@ -77,6 +78,21 @@ namespace Privifen.Did.Editor.Tests
 				Assert.Equal(2, did.Query.Rows.Count);
 				Assert.Equal(3, did.Result.Rows.Count);
 				Assert.True(File.Exists("itfs/Feed.did"));
+				Assert.Null(error);
+			});
+		}
+
+		[Fact]
+		public void ASaveThatFailsEndsTheConversionWithItsErrorKeptForTheForm()
+		{
+			Ui.Run(delegate
+			{
+				// A folder stands where Feed.did would be written.
+				Directory.CreateDirectory("itfs/Feed.did");
+				Exception error;
+				Convert(new string[] { "Feed" }, false, out error);
+
+				Assert.NotNull(error);
 			});
 		}
 
@@ -85,7 +101,8 @@ namespace Privifen.Did.Editor.Tests
 		{
 			Ui.Run(delegate
 			{
-				Convert(new string[] { "Feed", "Other", "Third" }, true);
+				Exception error;
+				Convert(new string[] { "Feed", "Other", "Third" }, true, out error);
 
 				Assert.Single(Directory.GetFiles("itfs", "*.did"));
 			});
@@ -93,9 +110,10 @@ namespace Privifen.Did.Editor.Tests
 
 		/// <summary>
 		/// What File > Convert ITF Directory does with the folder chosen in its dialog, with the
-		/// progress form shown but not modal. Gives the texts the form showed.
+		/// progress form shown but not modal. Gives the texts the form showed, and the error that
+		/// the conversion kept for the form.
 		/// </summary>
-		private static List<string> Convert(string[] names, bool cancel)
+		private static List<string> Convert(string[] names, bool cancel, out Exception error)
 		{
 			Directory.CreateDirectory("itfs");
 			foreach (string name in names)
@@ -118,12 +136,13 @@ namespace Privifen.Did.Editor.Tests
 				}
 			}
 
-			object[] info = new object[] { Path.GetFullPath("itfs"), progress };
+			object[] info = new object[] { Path.GetFullPath("itfs"), progress, null };
 			ThreadPool.QueueUserWorkItem(delegate { Ui.Call(form, "ConvertItfDirectoryProc", new object[] { info }); });
 
 			Ui.PumpUntil(delegate { return !progress.Visible; });
 			// The open definition is not the one converted last.
 			Assert.Same(open, Ui.Get<DataInterfaceDefinition>(form, "did"));
+			error = (Exception)info[2];
 			return shown;
 		}
 	}

@@ -1,3 +1,5 @@
+using System.Data;
+using System.Data.Odbc;
 using System.Windows.Forms;
 using Privifen.Library.Data.Did;
 using Xunit;
@@ -64,6 +66,32 @@ namespace Privifen.Did.Editor.Tests
 				Assert.Equal("System.String", season.type);
 				Assert.Same(did.Query.Rows[0], season.ParametersRow.QueryRow);
 				Assert.Equal(0, did.Result.Rows.Count);
+			});
+		}
+
+		[Fact]
+		public void NextStaysOnTheQueryPageWhenATickedTableCannotBeRead()
+		{
+			Ui.Run(delegate
+			{
+				Database.Make();
+				DidEditorMainForm form = Ui.Shown(new DidEditorMainForm());
+				form.WizardPageCount = 1;
+				WizardDatabaseConnection connection = Ui.Shown(new WizardDatabaseConnection(form, false));
+				Database.Enter(connection);
+				Ui.Get<Button>(connection, "nextButton").PerformClick();
+				// A table that the connection page read, and that is gone by Next.
+				DataRow gone = form.TempDataSet.Tables[0].NewRow();
+				gone[form.CommonStrings.Table_Name] = "didtest_gone";
+				form.TempDataSet.Tables[0].Rows.Add(gone);
+
+				QueryBuilder builder = Ui.Shown(new QueryBuilder(form));
+				Ui.Get<TextBox>(builder, "filterTextBox").Text = "didtest_gone";
+				Ui.Get<Button>(builder, "filterButton").PerformClick();
+				Assert.Throws<OdbcException>(delegate { Ui.Get<Button>(builder, "nextButton").PerformClick(); });
+
+				Assert.Equal(2, form.WizardPageCount);
+				Assert.False(builder.IsDisposed);
 			});
 		}
 

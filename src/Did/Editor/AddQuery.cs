@@ -514,10 +514,13 @@ namespace Privifen.Did.Editor
                     AddQueryToDid();
                 }
             }
-            // The form is closed and disposed on every path, including after the "please check a
-            // query" message, so that message ends the dialog rather than returning to it.
-            Close();
-            Dispose(true);
+            // After the "please check a query" message the dialog stays open for a query to be
+            // checked or for Cancel.
+            if (queriesListView.CheckedItems.Count != 0)
+            {
+                Close();
+                Dispose(true);
+            }
             Cursor = Cursors.Default;
         }
 
@@ -1191,8 +1194,8 @@ namespace Privifen.Did.Editor
                 case ("double"): returnType = "System.Double"; break;
                 case ("error"): returnType = "System.Exception"; break;
                 case ("filetime"): returnType = "System.DateTime"; break;
-                // In this table, "float" maps to Single and "double" to Double.
-                case ("float"): returnType = "System.Single"; break;
+                // A database float is double precision; "real" is the single-precision type.
+                case ("float"): returnType = "System.Double"; break;
                 case ("guid"): returnType = "System.Guid"; break;
                 case ("image"): returnType = "System.Byte[]"; break;
                 case ("int"): returnType = "System.Int32"; break;

@@ -607,16 +607,17 @@ namespace Privifen.Did.Editor
 
                 if (query != null)
                 {
+                    // uint.Parse throws on empty, non-numeric or negative text. Both numbers are
+                    // read before any field is written, so such text leaves the row unchanged.
+                    uint interval = uint.Parse(QueryIntervalText.Text);
+                    uint baseOffset = uint.Parse(BaseOffsetText.Text);
                     // The name can't be edited, so it will remain the same.
                     query.category = CategoryText.Text;
                     query.description = DescriptionText.Text;
                     query.text = QueryTextText.Text;
                     query.type = QueryTypeText.Text;
-                    // uint.Parse throws on empty, non-numeric or negative text. When that happens,
-                    // category through type are already written to the row, and the remaining
-                    // fields and the flags stay unchanged.
-                    query.interval = uint.Parse(QueryIntervalText.Text);
-                    query.baseoffset = uint.Parse(BaseOffsetText.Text);
+                    query.interval = interval;
+                    query.baseoffset = baseOffset;
                     query.valuesquery = valuesQueryCombo.Text;
                     query.dynamic = DynamicCheckBox.Checked;
                     query.show = ShowCheckBox.Checked;

@@ -25,11 +25,23 @@ namespace Privifen.Did.Editor
 		/// </summary>
 		private bool queryParamsWindow;
 		/// <summary>
-		/// This decides whether the user is asked to save pending edits. It is set by
-		/// valuesQueryCombo_TextChanged and cleared after every populate or save; the saves
+		/// Set by valuesQueryCombo_TextChanged and cleared after every populate or save. The saves
 		/// themselves go by the field panels' own isDirty flags.
 		/// </summary>
 		private bool dirtyData;
+
+		/// <summary>
+		/// This decides whether the user is asked to save pending edits: true when the save would
+		/// write the shown panel's edits to its selected row.
+		/// </summary>
+		private bool FieldsDirty
+		{
+			get
+			{
+				return dirtyData || (queryParamsWindow ? selectedParamsRow != null && queryParamsFields.isDirty
+					: selectedResultsRow != null && queryResultsFields.isDirty);
+			}
+		}
 
 		Common commonStrings;
 		private string defaultQuerySelection;
@@ -205,7 +217,7 @@ namespace Privifen.Did.Editor
 			// This runs before the new selection is read. Pending edits are therefore written to
 			// the previously selected row, which is still held in selectedParamsRow or
 			// selectedResultsRow.
-			if (SaveAskUser(dirtyData))
+			if (SaveAskUser(FieldsDirty))
 				SaveRoutine();
 
 			if (queryListBox.SelectedItem == null)
@@ -241,12 +253,13 @@ namespace Privifen.Did.Editor
 				queryParamsFields.SetName(selectedParamsRow.name);
 				queryParamsFields.SetDescription(selectedParamsRow.description);
 				// The values-query box is always cleared here. Its TextChanged handler may then
-				// set dirtyData, which is why the reset to false comes after all the setters.
+				// set the panel's isDirty, which is why the resets come after all the setters.
 				queryParamsFields.SetValuesQuery("");
 				queryParamsFields.SetType(selectedParamsRow.type);
 				queryParamsFields.SetOptional(selectedParamsRow.optional);
 				// Populating the fields may fire change events, so the clean state is set last.
 				dirtyData = false;
+				queryParamsFields.isDirty = false;
 			}
 		}
 
@@ -282,6 +295,7 @@ namespace Privifen.Did.Editor
 				queryResultsFields.SetRTDJustification(selectedResultsRow.rtdJustification);
 
 				dirtyData = false;
+				queryResultsFields.isDirty = false;
 			}
 		}
 
@@ -311,6 +325,7 @@ namespace Privifen.Did.Editor
 				selectedParamsRow.optional = queryParamsFields.GetOptional();
 
 				dirtyData = false;
+				queryParamsFields.isDirty = false;
 			}
 		}
 
@@ -337,12 +352,13 @@ namespace Privifen.Did.Editor
 				selectedResultsRow.rtdJustification = queryResultsFields.GetRTDJustification();
 
 				dirtyData = false;
+				queryResultsFields.isDirty = false;
 			}
 		}
 
 		private void closeButton_Click(object sender, EventArgs e)
 		{
-			if (SaveAskUser(dirtyData))
+			if (SaveAskUser(FieldsDirty))
 				SaveRoutine();
 			// Pending edits are offered for saving before the form closes. Declining discards them.
 			// Under Mono a modal form disposed without Close leaves its owner disabled.
@@ -373,7 +389,7 @@ namespace Privifen.Did.Editor
 		private void configParamsRadio_CheckedChanged(object sender, EventArgs e)
 		{
 			// first save fields do to screen refresh
-			if (SaveAskUser(dirtyData))
+			if (SaveAskUser(FieldsDirty))
 				SaveRoutine();
 
 			if (configParamsRadio.Checked)

@@ -1109,16 +1109,21 @@ namespace Privifen.Did.Editor
 			if (dialog.ShowDialog() == DialogResult.OK)
 			{
 				ProgressForm form = new ProgressForm();
-				object[] info = new object[] { dialog.SelectedPath, form };
+				object[] info = new object[] { dialog.SelectedPath, form, null };
 				ThreadPool.QueueUserWorkItem(ConvertItfDirectoryProc, info);
 				form.ShowDialog();
+				// The worker keeps an error that stopped the conversion for this thread to show.
+				if (info[2] != null)
+				{
+					MessageBox.Show(((Exception)info[2]).Message, "Error");
+				}
 			}
 		}
 		
 		/// <summary>
 		/// Runs on a thread-pool thread while the progress form is shown modally. info holds the
-		/// folder path at index 0 and the progress form, used as IProgressCallback, at index 1.
-		/// Each .itf file is written as a .did with the same name beside it, so an existing .did of
+		/// folder path at index 0 and the progress form, used as IProgressCallback, at index 1;
+		/// an error that stops the conversion is put at index 2. Each .itf file is written as a .did with the same name beside it, so an existing .did of
 		/// that name is overwritten.
 		/// </summary>
 		private void ConvertItfDirectoryProc(object info)
@@ -1151,13 +1156,17 @@ namespace Privifen.Did.Editor
 			catch(ThreadInterruptedException)
 			{
 			}
+			catch(Exception ex)
+			{
+				// An exception left on a thread-pool thread would end the program.
+				arr[2] = ex;
+			}
 			finally
 			{
 				if (callback != null)
 				{
 					// End runs on every way out, including an empty folder or an error, so the
-					// modal progress form can close. Exceptions other than thread abort or
-					// interrupt still pass on after End.
+					// modal progress form can close.
 					callback.End();
 				}
 			}
@@ -1177,7 +1186,9 @@ namespace Privifen.Did.Editor
 			
 			if (result != DialogResult.Cancel)
 			{
-				// Application.Exit raises Closing, so the save prompt appears a second time.
+				// Application.Exit raises Closing; with no file path its save prompt is not shown
+				// a second time.
+				filePath = null;
 				Application.Exit();
 			}
 		}
@@ -1440,9 +1451,8 @@ namespace Privifen.Did.Editor
 				DialogResult result = MessageBox.Show("Save changes to " + Path.GetFileName(filePath) + "?", "Save Changes", MessageBoxButtons.YesNoCancel, MessageBoxIcon.Exclamation); 
 				if (result == DialogResult.Yes)
 				{
-					// A file not yet on disk defaults to version 2. The Yes path saves whatever
-					// the result, and a failed save only shows an error, so closing still goes
-					// ahead.
+					// A file not yet on disk defaults to version 2. A failed save shows its error
+					// and answers Cancel, so the caller does not close.
 					bool didType = true;
 					if(File.Exists(filePath))
 					{
@@ -1451,7 +1461,10 @@ namespace Privifen.Did.Editor
 						// to save as.
 						didType = !DataInterfaceDefinition.IsDidVersionOne(filePath);
 					}
-					SaveChanges(didType);					
+					if (!SaveChanges(didType))
+					{
+						return DialogResult.Cancel;
+					}
 				}
 				// Yes and No both let the caller go on closing; only Cancel stops it. When no file
 				// is open the result is None, which callers also take as leave to close.

@@ -290,8 +290,7 @@ namespace Privifen.Did.Editor
 				this.databaseDataSet.Tables.Clear();
 				CreateCheckedItemsList();
 				AddQueryTables();
-				// Runs even when a fill below failed, since the Add*QueryTables methods swallow
-				// errors and leave only the cleared rows.
+				// Reached only when every fill worked: the Add*QueryTables methods pass a failure on.
 				this.databaseDid.FillQueriesDataTableFromDataset(databaseDataSet);
 				this.didEditor.DatabaseDid = databaseDid;
 				this.didEditor.DatabaseDataSet = databaseDataSet;
@@ -410,9 +409,11 @@ namespace Privifen.Did.Editor
 				}
 				catch
 				{
-					// Any failure clears all rows but keeps the added tables, and the error is not
-					// reported to the user.
+					// Any failure clears all rows but keeps the added tables, and the error passes
+					// on to be shown, so Next stays on this page.
 					this.databaseDataSet.Clear();
+					this.Cursor = Cursors.Default;
+					throw;
 				}
 			}
 		}
@@ -440,8 +441,10 @@ namespace Privifen.Did.Editor
 				}
 				catch
 				{
-					// Same as the SQL path: rows are cleared, tables stay, no error is shown.
+					// Same as the SQL path: rows are cleared, tables stay, the error passes on.
 					this.databaseDataSet.Clear();
+					this.Cursor = Cursors.Default;
+					throw;
 				}
 			}
 		}
@@ -469,8 +472,10 @@ namespace Privifen.Did.Editor
 				}
 				catch
 				{
-					// Same as the SQL path: rows are cleared, tables stay, no error is shown.
+					// Same as the SQL path: rows are cleared, tables stay, the error passes on.
 					this.databaseDataSet.Clear();
+					this.Cursor = Cursors.Default;
+					throw;
 				}
 			}
 		}

@@ -164,9 +164,9 @@ namespace Privifen.Library.Data.Did
                 //QueryChecks User Related Filters
                 if (myQueryRow.name.Contains(this.reqPreFixText.Text))
                 {
-                    //Removes the unneccesary pre-fix string
-                    reqStringOnly = myQueryRow.name.Substring(this.preFixIgnore.Text.Length, 
-                        (myQueryRow.name.Length-this.preFixIgnore.Text.Length));
+                    //Removes the unneccesary pre-fix string where it stands within the required pre-fix
+                    reqStringOnly = myQueryRow.name.Remove(myQueryRow.name.IndexOf(this.reqPreFixText.Text)
+                        + this.reqPreFixText.Text.IndexOf(this.preFixIgnore.Text), this.preFixIgnore.Text.Length);
                     
                     if (this.usePascalRadio.Checked)
                     {
@@ -206,8 +206,9 @@ namespace Privifen.Library.Data.Did
             //Breaks apart string into an array of characters
             char[] myCharArr = reqStringOnly.ToCharArray();
 
-            //Loop through the array adding spaces before upper case letters
-            for(int counter = 0; counter < myCharArr.Length; counter++)
+            //Loop through the array adding spaces before upper case letters; an abbreviation at the
+            //very end of the name takes one more pass for its replacement text
+            for(int counter = 0; counter < myCharArr.Length || (counter == abbrevIndex && !replacementCompleted); counter++)
             {
                 //Add the replacement text at the abbreviation's position
                 if (counter == abbrevIndex && !replacementCompleted)
@@ -264,7 +265,7 @@ namespace Privifen.Library.Data.Did
 
             // The tooltip lives only for this form. It explains the two prefix fields, whose rules
             // are checked again when the update is applied.
-            ToolTip descToolTip = new ToolTip();
+            ToolTip descToolTip = new ToolTip(this.components);
             // Set up the delays for the ToolTip.
             descToolTip.AutoPopDelay = 10000;
             descToolTip.InitialDelay = 500;
@@ -437,6 +438,7 @@ namespace Privifen.Library.Data.Did
         /// </summary>
         private void InitializeComponent()
         {
+            this.components = new System.ComponentModel.Container();
             this.abbrevCategoryText = new System.Windows.Forms.TextBox();
             this.abbrevCategoryLabel = new System.Windows.Forms.Label();
             this.categoryGroupBox = new System.Windows.Forms.GroupBox();
