@@ -123,6 +123,12 @@ namespace Privifen.Did.Editor.Tests
 				DataInterfaceDefinition.ResultRow homeScore = (DataInterfaceDefinition.ResultRow)did.Result.Rows[3];
 				Assert.Equal("Home points", homeScore.description);
 				Assert.NotEqual("Right", homeScore.rtdJustification);
+
+				// An offset that is not a number saves nothing of the row.
+				Type(fields, "descriptionText", "Home goals");
+				Type(fields, "offsetText", "x");
+				Assert.Throws<FormatException>(delegate { Ui.Get<Button>(dialog, "saveButton").PerformClick(); });
+				Assert.Equal("Home points", homeScore.description);
 			});
 		}
 
@@ -197,12 +203,12 @@ namespace Privifen.Did.Editor.Tests
 				Assert.Equal("Fetch  Scores", scores.description);
 				Assert.Equal("Fetch  Teams", teams.description);
 
-				// The pre-fix to ignore is removed where it stands in the name.
+				// The name is taken after the pre-fix to ignore, where it stands in the name.
 				Ui.Get<TextBox>(dialog, "reqPreFixText").Text = "GetT";
 				Ui.Get<TextBox>(dialog, "preFixIgnore").Text = "Get";
 				Ui.Get<RadioButton>(dialog, "useQueryNameRadio").Checked = true;
 				Ui.Get<Button>(dialog, "descriptionUpdateButton").PerformClick();
-				Assert.Equal("uspTeams", teams.description);
+				Assert.Equal("Teams", teams.description);
 
 				// An abbreviation that ends the name is replaced too.
 				Ui.Get<TextBox>(dialog, "reqPreFixText").Text = "uspGetT";

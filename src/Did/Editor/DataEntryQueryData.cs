@@ -337,13 +337,17 @@ namespace Privifen.Did.Editor
 			// Like parameters, results use the control's own isDirty flag rather than dirtyData.
 			if (selectedResultsRow != null && queryResultsFields.isDirty)
 			{
+				// Both numbers are read before any field is written, so text that is not a number
+				// leaves the row unchanged.
+				uint offset = queryResultsFields.GetOffset();
+				uint length = queryResultsFields.GetLength();
 				selectedResultsRow.name = queryResultsFields.GetName();
 				selectedResultsRow.description = queryResultsFields.GetDescription();
 				selectedResultsRow.sampleData = queryResultsFields.GetSampleData();
 
 				selectedResultsRow.type = queryResultsFields.GetResultType();
-				selectedResultsRow.offset = queryResultsFields.GetOffset();
-				selectedResultsRow.length = queryResultsFields.GetLength();
+				selectedResultsRow.offset = offset;
+				selectedResultsRow.length = length;
 				selectedResultsRow.show = queryResultsFields.GetShow();
 
 				selectedResultsRow.rtdColorField = queryResultsFields.GetRTDColorField();

@@ -1540,8 +1540,8 @@ namespace Privifen.Did.Editor
 		private void FilterTableByQueryName(int queryIndex, string tableName)
 		{
 			DataInterfaceDefinition.QueryRow queriesRow = (DataInterfaceDefinition.QueryRow)did.Query.Rows[queryIndex];
-			// Skips rows marked Deleted, because the grid's row index still counts them; if every
-			// row from queryIndex on is deleted, indexing runs past the end and throws.
+			// Skips rows marked Deleted. UpdateTables gives the index of the row bound to the grid,
+			// which is never one of them.
 			while (queriesRow.RowState == DataRowState.Deleted || queryIndex < 0)
 			{
 				queryIndex++;

@@ -164,9 +164,10 @@ namespace Privifen.Library.Data.Did
                 //QueryChecks User Related Filters
                 if (myQueryRow.name.Contains(this.reqPreFixText.Text))
                 {
-                    //Removes the unneccesary pre-fix string where it stands within the required pre-fix
-                    reqStringOnly = myQueryRow.name.Remove(myQueryRow.name.IndexOf(this.reqPreFixText.Text)
-                        + this.reqPreFixText.Text.IndexOf(this.preFixIgnore.Text), this.preFixIgnore.Text.Length);
+                    //Removes the unneccesary pre-fix string: the name is taken after the pre-fix to
+                    //ignore, where it stands within the required pre-fix
+                    reqStringOnly = myQueryRow.name.Substring(myQueryRow.name.IndexOf(this.reqPreFixText.Text)
+                        + this.reqPreFixText.Text.IndexOf(this.preFixIgnore.Text) + this.preFixIgnore.Text.Length);
                     
                     if (this.usePascalRadio.Checked)
                     {
