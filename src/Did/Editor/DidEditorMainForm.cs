@@ -1123,8 +1123,8 @@ namespace Privifen.Did.Editor
 		/// <summary>
 		/// Runs on a thread-pool thread while the progress form is shown modally. info holds the
 		/// folder path at index 0 and the progress form, used as IProgressCallback, at index 1;
-		/// an error that stops the conversion is put at index 2. Each .itf file is written as a .did with the same name beside it, so an existing .did of
-		/// that name is overwritten.
+		/// an error that stops the conversion is put at index 2. Each .itf file is written as a
+		/// .did with the same name beside it, so an existing .did of that name is overwritten.
 		/// </summary>
 		private void ConvertItfDirectoryProc(object info)
 		{
