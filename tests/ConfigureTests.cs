@@ -222,8 +222,8 @@ namespace Privifen.Did.Editor.Tests
 		}
 
 		[Theory]
-		[InlineData("ConfigureQueriesMenu", "closeButton")]
-		[InlineData("ConfigureParametersMenuItems", "closeButton")]
+		[InlineData("configureQueriesMenuItem", "closeButton")]
+		[InlineData("configureParametersMenuItem", "closeButton")]
 		[InlineData("setConstantParamResultsMenuItem", "CloseButton")]
 		[InlineData("setConstantQueryValuesMenuItem", "closeButton")]
 		public void ADialogClosedByItsOwnButtonLeavesTheMainWindowEnabled(string menuItem, string closeButton)

@@ -73,10 +73,10 @@ namespace Privifen.Did.Editor
 		private System.Windows.Forms.DataGrid tablesGrid;
 		private System.Windows.Forms.Splitter splitterHorizontal;
 		private System.Windows.Forms.Splitter splitterBottomVertical;
-		private System.Windows.Forms.MenuItem ConfigureQueriesMenu;
-		private System.Windows.Forms.MenuItem ConfigureParametersMenuItems;
-		private System.Windows.Forms.MenuItem ConfigureResultsMenuItems;
-		private System.Windows.Forms.MenuItem menuItem1;
+		private System.Windows.Forms.MenuItem configureQueriesMenuItem;
+		private System.Windows.Forms.MenuItem configureParametersMenuItem;
+		private System.Windows.Forms.MenuItem configureResultsMenuItem;
+		private System.Windows.Forms.MenuItem massEditMenuItem;
 		private System.Windows.Forms.MenuItem setConstantParamResultsMenuItem;
 		private System.Windows.Forms.MenuItem setConstantQueryValuesMenuItem;
 		private System.Windows.Forms.MenuItem aboutDIDMenu;
@@ -188,10 +188,10 @@ namespace Privifen.Did.Editor
 			this.exitMenuItem = new System.Windows.Forms.MenuItem();
 			this.toolsMenuItem = new System.Windows.Forms.MenuItem();
 			this.addQueryMenuItem = new System.Windows.Forms.MenuItem();
-			this.ConfigureQueriesMenu = new System.Windows.Forms.MenuItem();
-			this.ConfigureParametersMenuItems = new System.Windows.Forms.MenuItem();
-			this.ConfigureResultsMenuItems = new System.Windows.Forms.MenuItem();
-			this.menuItem1 = new System.Windows.Forms.MenuItem();
+			this.configureQueriesMenuItem = new System.Windows.Forms.MenuItem();
+			this.configureParametersMenuItem = new System.Windows.Forms.MenuItem();
+			this.configureResultsMenuItem = new System.Windows.Forms.MenuItem();
+			this.massEditMenuItem = new System.Windows.Forms.MenuItem();
 			this.setConstantParamResultsMenuItem = new System.Windows.Forms.MenuItem();
 			this.setConstantQueryValuesMenuItem = new System.Windows.Forms.MenuItem();
 			this.aboutDIDMenu = new System.Windows.Forms.MenuItem();
@@ -272,7 +272,7 @@ namespace Privifen.Did.Editor
 			this.mainMenu.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {
 									this.fileMenuItem,
 									this.toolsMenuItem,
-									this.menuItem1,
+									this.massEditMenuItem,
 									this.aboutDIDMenu});
 			// 
 			// fileMenuItem
@@ -361,9 +361,9 @@ namespace Privifen.Did.Editor
 			this.toolsMenuItem.Index = 1;
 			this.toolsMenuItem.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {
 									this.addQueryMenuItem,
-									this.ConfigureQueriesMenu,
-									this.ConfigureParametersMenuItems,
-									this.ConfigureResultsMenuItems});
+									this.configureQueriesMenuItem,
+									this.configureParametersMenuItem,
+									this.configureResultsMenuItem});
 			this.toolsMenuItem.Text = "&Configure";
 			// 
 			// addQueryMenuItem
@@ -373,31 +373,31 @@ namespace Privifen.Did.Editor
 			this.addQueryMenuItem.Text = "&Configure Database/Stored Procedure Query...";
 			this.addQueryMenuItem.Click += new System.EventHandler(this.addQueryMenuItem_Click);
 			// 
-			// ConfigureQueriesMenu
+			// configureQueriesMenuItem
 			// 
-			this.ConfigureQueriesMenu.Index = 1;
-			this.ConfigureQueriesMenu.Text = "Configure &Queries";
-			this.ConfigureQueriesMenu.Click += new System.EventHandler(this.ConfigureQueriesMenu_Click);
+			this.configureQueriesMenuItem.Index = 1;
+			this.configureQueriesMenuItem.Text = "Configure &Queries";
+			this.configureQueriesMenuItem.Click += new System.EventHandler(this.configureQueriesMenuItem_Click);
 			// 
-			// ConfigureParametersMenuItems
+			// configureParametersMenuItem
 			// 
-			this.ConfigureParametersMenuItems.Index = 2;
-			this.ConfigureParametersMenuItems.Text = "Configure &Parameters";
-			this.ConfigureParametersMenuItems.Click += new System.EventHandler(this.ConfigureParametersMenuItems_Click);
+			this.configureParametersMenuItem.Index = 2;
+			this.configureParametersMenuItem.Text = "Configure &Parameters";
+			this.configureParametersMenuItem.Click += new System.EventHandler(this.configureParametersMenuItem_Click);
 			// 
-			// ConfigureResultsMenuItems
+			// configureResultsMenuItem
 			// 
-			this.ConfigureResultsMenuItems.Index = 3;
-			this.ConfigureResultsMenuItems.Text = "Configure &Results";
-			this.ConfigureResultsMenuItems.Click += new System.EventHandler(this.ConfigureResultsMenuItems_Click);
+			this.configureResultsMenuItem.Index = 3;
+			this.configureResultsMenuItem.Text = "Configure &Results";
+			this.configureResultsMenuItem.Click += new System.EventHandler(this.configureResultsMenuItem_Click);
 			// 
-			// menuItem1
+			// massEditMenuItem
 			// 
-			this.menuItem1.Index = 2;
-			this.menuItem1.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {
+			this.massEditMenuItem.Index = 2;
+			this.massEditMenuItem.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {
 									this.setConstantParamResultsMenuItem,
 									this.setConstantQueryValuesMenuItem});
-			this.menuItem1.Text = "&Mass Edit";
+			this.massEditMenuItem.Text = "&Mass Edit";
 			// 
 			// setConstantParamResultsMenuItem
 			// 
@@ -937,10 +937,7 @@ namespace Privifen.Did.Editor
 				return;
 			}
 			
-			DataInterfaceDefinition newDid = new DataInterfaceDefinition();
-			// The instance built on the line above is thrown away; LoadNewDid supplies the
-			// definition that is actually used.
-			newDid = DataInterfaceDefinition.LoadNewDid();
+			DataInterfaceDefinition newDid = DataInterfaceDefinition.LoadNewDid();
 
 			// The old definition is disposed and its changes accepted before it is replaced, so
 			// nothing pending carries over into the new one.
@@ -1453,15 +1450,15 @@ namespace Privifen.Did.Editor
 				{
 					// A file not yet on disk defaults to version 2. A failed save shows its error
 					// and answers Cancel, so the caller does not close.
-					bool didType = true;
+					bool isVersionTwo = true;
 					if(File.Exists(filePath))
 					{
 						// If the file path exists then we should know if it is version one or version two, where as
 						// the other case being with a new file the user should have chose what type of file they wanted
 						// to save as.
-						didType = !DataInterfaceDefinition.IsDidVersionOne(filePath);
+						isVersionTwo = !DataInterfaceDefinition.IsDidVersionOne(filePath);
 					}
-					if (!SaveChanges(didType))
+					if (!SaveChanges(isVersionTwo))
 					{
 						return DialogResult.Cancel;
 					}
@@ -1479,13 +1476,13 @@ namespace Privifen.Did.Editor
 		/// <summary>
 		/// Saves a did object.
 		/// </summary> 
-		/// <param name="did2">True to serialize the data structure</param>
+		/// <param name="isVersionTwo">True to serialize the data structure</param>
 		/// <returns>True whether the save changes were successful or not.</returns>
-		private bool SaveChanges(bool did2)
+		private bool SaveChanges(bool isVersionTwo)
 		{
 			try
 			{
-				if(!did2)
+				if(!isVersionTwo)
 				{
 					// If we are going to save this file as a v1 DID then, we remove all whitespace with the filename
 					string fileName = Path.GetFileName(filePath);
@@ -1604,8 +1601,8 @@ namespace Privifen.Did.Editor
 				case 3:
 					// This page shows no dialog. It fills the parameter table directly before the
 					// next page is chosen.
-					QueryParamsBuilder queryParamForm2 = new QueryParamsBuilder(this);
-					queryParamForm2.PopulateParametersTable();
+					QueryParamsBuilder queryParamsBuilder = new QueryParamsBuilder(this);
+					queryParamsBuilder.PopulateParametersTable();
 					FlipWizardPage();
 					break;
 				case 4:
@@ -1646,8 +1643,7 @@ namespace Privifen.Did.Editor
 		{
 			// The wizard's connection is reset to all-null fields with a database-table query
 			// type, the same as the field's initial value.
-			ConnectionInfo connectionInfo = new ConnectionInfo(null, null, null, null, null, null, QueryType.DatabaseTable);
-			this.connectionInfo = connectionInfo;
+			connectionInfo = new ConnectionInfo(null, null, null, null, null, null, QueryType.DatabaseTable);
 			databaseDataSet.Clear();
 			tempDataSet.Clear();
 			currentTableIndex = 0;
@@ -1721,7 +1717,7 @@ namespace Privifen.Did.Editor
 			queriesGrid.AllowUserToAddRows = true;
 		}
 
-		private void ConfigureQueriesMenu_Click(object sender, EventArgs e)
+		private void configureQueriesMenuItem_Click(object sender, EventArgs e)
 		{
 			try
 			{
@@ -1735,7 +1731,7 @@ namespace Privifen.Did.Editor
 			}
 		}
 
-		private void ConfigureParametersMenuItems_Click(object sender, EventArgs e)
+		private void configureParametersMenuItem_Click(object sender, EventArgs e)
 		{
 			try
 			{
@@ -1749,7 +1745,7 @@ namespace Privifen.Did.Editor
 			}
 		}
 
-		private void ConfigureResultsMenuItems_Click(object sender, EventArgs e)
+		private void configureResultsMenuItem_Click(object sender, EventArgs e)
 		{
 			try
 			{
@@ -1790,7 +1786,7 @@ namespace Privifen.Did.Editor
 			}		
 		}
 
-		private void aboutDIDEditorMenuItem_Click(object sender, EventArgs ex)
+		private void aboutDIDEditorMenuItem_Click(object sender, EventArgs e)
 		{
             try
             {
@@ -1811,9 +1807,9 @@ namespace Privifen.Did.Editor
 
                 about.ShowDialog();
             }
-            catch (Exception ex2)
+            catch (Exception ex)
             {
-                MessageBox.Show(ex2.Message);
+                MessageBox.Show(ex.Message);
             }
 		}
 
