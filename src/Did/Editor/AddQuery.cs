@@ -34,7 +34,7 @@ namespace Privifen.Did.Editor
         ArrayList unCheckedParameters; // For keeping track of the unchecked parameters. None are stored in the Project, hence the need to save these.
         // These are stored until either the user no selects that query from the left hand list box or commits the change.
 
-        bool populatingListViewItemsBool; //to prevent excessive events
+        bool populatingListViewItems; //to prevent excessive events
 
         DidEditorMainForm didEditor; //so we can use the editor's shared strings from within the form.
         DataInterfaceDefinition didDataSet;
@@ -101,7 +101,7 @@ namespace Privifen.Did.Editor
             connectionType = null;
             connectionString = null;
 
-            populatingListViewItemsBool = false;
+            populatingListViewItems = false;
 
             didEditor = didMainEditor;
         }
@@ -726,10 +726,10 @@ namespace Privifen.Did.Editor
                 myAdapter.SelectCommand.CommandText = didEditor.CommonStrings.TableSelectCommand;
                 myAdapter.Fill(databaseDataSet);
 
-                SqlDataAdapter myAdapter2 = new SqlDataAdapter(myConnection.CreateCommand());
-                myAdapter2.SelectCommand.CommandText =
+                SqlDataAdapter procedureAdapter = new SqlDataAdapter(myConnection.CreateCommand());
+                procedureAdapter.SelectCommand.CommandText =
                     didEditor.CommonStrings.StoredProcedureSelectCommand;
-                myAdapter2.Fill(procedureDataSet);
+                procedureAdapter.Fill(procedureDataSet);
 
                 PopulateQueriesListBox();
             }
@@ -767,10 +767,10 @@ namespace Privifen.Did.Editor
                 myAdapter.SelectCommand.CommandText = didEditor.CommonStrings.TableSelectCommand;
                 myAdapter.Fill(databaseDataSet);
 
-                OleDbDataAdapter myAdapter2 = new OleDbDataAdapter(myConnection.CreateCommand());
-                myAdapter2.SelectCommand.CommandText =
+                OleDbDataAdapter procedureAdapter = new OleDbDataAdapter(myConnection.CreateCommand());
+                procedureAdapter.SelectCommand.CommandText =
                     didEditor.CommonStrings.StoredProcedureSelectCommand;
-                myAdapter2.Fill(procedureDataSet);
+                procedureAdapter.Fill(procedureDataSet);
 
                 PopulateQueriesListBox();
             }
@@ -806,10 +806,10 @@ namespace Privifen.Did.Editor
                 myAdapter.SelectCommand.CommandText = didEditor.CommonStrings.TableSelectCommand;
                 myAdapter.Fill(databaseDataSet);
 
-                OdbcDataAdapter myAdapter2 = new OdbcDataAdapter(myConnection.CreateCommand());
-                myAdapter2.SelectCommand.CommandText =
+                OdbcDataAdapter procedureAdapter = new OdbcDataAdapter(myConnection.CreateCommand());
+                procedureAdapter.SelectCommand.CommandText =
                     didEditor.CommonStrings.StoredProcedureSelectCommand;
-                myAdapter2.Fill(procedureDataSet);
+                procedureAdapter.Fill(procedureDataSet);
 
                 PopulateQueriesListBox();
             }
@@ -830,7 +830,7 @@ namespace Privifen.Did.Editor
         {
             // Suppresses parameter toggle tracking while the list is rebuilt. The flag is reset
             // only on the success path.
-            populatingListViewItemsBool = true;
+            populatingListViewItems = true;
             queriesListView.Items.Clear();
             //for filtering
             try
@@ -874,7 +874,7 @@ namespace Privifen.Did.Editor
                     }
                 }
 
-                populatingListViewItemsBool = false;
+                populatingListViewItems = false;
                 // This runs after the flag is cleared and all items are ticked. The OK button is
                 // enabled whenever at least one item was listed.
                 UpdateOKButtonStatus();
@@ -1276,14 +1276,14 @@ namespace Privifen.Did.Editor
             if (procedureRadioButton.Checked)
             {
                 // Items added while loading parameters must not be recorded as user unticks.
-                populatingListViewItemsBool = true;
+                populatingListViewItems = true;
 
                 // Passing null makes the Add...Table methods use the selected query. This replaces
                 // procedureDataSet with that procedure's parameter rows.
                 AddTableToDataSet(ref procedureDataSet, null);
                 PopulateParametersListView(newSelectionString);
 
-                populatingListViewItemsBool = false;
+                populatingListViewItems = false;
             }
             else
             {
@@ -1337,7 +1337,7 @@ namespace Privifen.Did.Editor
             // Each user check change toggles the parameter's membership in the unticked list for
             // the selected query. A name already stored is removed (ticked again), and a new name
             // is added (unticked).
-            if (!populatingListViewItemsBool)
+            if (!populatingListViewItems)
             {
                 if (unCheckedParameters.Count > 0)
                 {

@@ -346,11 +346,11 @@ namespace Privifen.Did.Editor
 			bool queryIsStoredProc = (this.didEditor.ConnectionInfo.queryType == QueryType.StoredProcedure);
 			// Table listings use the table-name column and procedure listings the specific-name
 			// column, so the column must match the query type.
-			string table_nameString = (this.didEditor.ConnectionInfo.queryType == QueryType.DatabaseTable) ? didEditor.CommonStrings.Table_Name : didEditor.CommonStrings.SpecificName;
+			string nameColumn = (this.didEditor.ConnectionInfo.queryType == QueryType.DatabaseTable) ? didEditor.CommonStrings.Table_Name : didEditor.CommonStrings.SpecificName;
 			// find the table names
 			foreach(DataRow row in this.tempDataSet.Tables[0].Rows)
 			{
-				tableName = row[table_nameString].ToString();
+				tableName = row[nameColumn].ToString();
 				// Contains is case-sensitive, so "Order" does not match "orders".
 				if (tableName.Contains(filterTextBox.Text))
 				{
