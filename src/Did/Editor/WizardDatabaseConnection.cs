@@ -355,7 +355,7 @@ namespace Privifen.Did.Editor {
 			this.Dispose();
 		}
 		private void nextButton_Click(object sender, EventArgs e) {
-			string message = null;
+			string connectionString = null;
 			// Convert.ToString turns a null selection into an empty string instead of throwing.
 			string connectionType = Convert.ToString(connectionComboBox.SelectedItem);
 			bool hadErrors = this.CheckForErrors();
@@ -371,7 +371,7 @@ namespace Privifen.Did.Editor {
 						qType = QueryType.StoredProcedure;
 					}
 					
-					// Settings-only mode opens no connection, so the message passed to
+					// Settings-only mode opens no connection, so the connection string passed to
 					// ConnectionInfo is null.
 					if (getConnectionInfoOnly) {
 						newConnection = new ConnectionInfo(
@@ -384,7 +384,7 @@ namespace Privifen.Did.Editor {
 							qType);
 					}else {
 						databaseConnection.SetConnectionInfo(qType, providerTextBox.Text, driverTextBox.Text, serverTextBox.Text, databaseTextBox.Text, connectionComboBox.Text);
-						message = databaseConnection.OpenAppropriateConnection(tempDataSet);
+						connectionString = databaseConnection.OpenAppropriateConnection(tempDataSet);
 
 						#region Save the connection info and tempDataSet
 						// The data set and connection info are saved to the editor before the page
@@ -396,7 +396,7 @@ namespace Privifen.Did.Editor {
 							serverTextBox.Text, 
 							databaseTextBox.Text,
 							connectionType, 
-							message,
+							connectionString,
 							qType);
 						didEditor.ConnectionInfo = newConnection;
 						#endregion
@@ -449,21 +449,21 @@ namespace Privifen.Did.Editor {
 		}
 		private void connectionComboBox_SelectedIndexChanged(object sender, EventArgs e) {
 			string selectedItem = connectionComboBox.SelectedItem.ToString();
-			Common electroCommon = new Common();
+			Common common = new Common();
 			
 			// Server and database are enabled for every type. Only provider and driver depend on
 			// the choice.
 			serverTextBox.Enabled = true;
 			databaseTextBox.Enabled = true;
 
-			if (selectedItem == electroCommon.SQL) {
+			if (selectedItem == common.SQL) {
 				providerTextBox.Enabled = false;
 				providerTextBox.Clear();
 				driverTextBox.Enabled = false;
 				driverTextBox.Clear();
 
 				serverTextBox.Focus();
-			}else if (selectedItem == electroCommon.OLE_DB) {
+			}else if (selectedItem == common.OLE_DB) {
 				providerTextBox.Enabled = true;
 				providerTextBox.Focus();
 				driverTextBox.Enabled = false;
