@@ -76,16 +76,16 @@ namespace Privifen.Did.Editor
         /// <summary>
         /// This is a private function used to assist in processing the SQL query data.
         /// </summary>
-        /// <param name="sqlQuery">The SQL query.</param>
+        /// <param name="sqlQueryText">The SQL query.</param>
         private void AddSqlQueryTables(string queryName, string sqlQueryText)
         {
             // The connection is created outside the try, so a malformed connection string throws
             // to the caller instead of clearing the data set.
-            SqlConnection sqlQueryResults = new SqlConnection(didEditor.ConnectionInfo.connectionString);
+            SqlConnection sqlConnection = new SqlConnection(didEditor.ConnectionInfo.connectionString);
             try
             {
-                sqlQueryResults.Open();
-                SqlDataAdapter sqlQueryData = new SqlDataAdapter(sqlQueryResults.CreateCommand());
+                sqlConnection.Open();
+                SqlDataAdapter sqlQueryData = new SqlDataAdapter(sqlConnection.CreateCommand());
                 // Adding a table whose name already exists throws. Like any failure here, it lands
                 // in the catch, and Clear there empties the rows of every table in the set but
                 // keeps the tables.
@@ -114,34 +114,34 @@ namespace Privifen.Did.Editor
             }
             finally
             {
-                sqlQueryResults.Close();
+                sqlConnection.Close();
             }
         }
 
         /// <summary>
         /// This is a private function used to assist in processing the OleDb query data.
         /// </summary>
-        /// <param name="olDbQuery">The OleDb query.</param>
+        /// <param name="sqlQueryText">The OleDb query.</param>
         private void AddOleDbQueryTables(string queryName, string sqlQueryText)
         {
             // Same steps and failure handling as AddSqlQueryTables, through the OLE DB provider.
-            OleDbConnection olDbQueryResults = new OleDbConnection(didEditor.ConnectionInfo.connectionString);
+            OleDbConnection oleDbConnection = new OleDbConnection(didEditor.ConnectionInfo.connectionString);
             try
             {
-                olDbQueryResults.Open();
-                OleDbDataAdapter olDbQueryData = new OleDbDataAdapter(olDbQueryResults.CreateCommand());
+                oleDbConnection.Open();
+                OleDbDataAdapter oleDbQueryData = new OleDbDataAdapter(oleDbConnection.CreateCommand());
                 fakeQueryResults.Tables.Add(queryName);
                 // A table needs no query written for it: we build one that selects it whole
                 if (didEditor.ConnectionInfo.queryType == QueryType.DatabaseTable)
                 {
-                    olDbQueryData.SelectCommand.CommandText = didEditor.CommonStrings.DefaultSelectCommand + queryName;
+                    oleDbQueryData.SelectCommand.CommandText = didEditor.CommonStrings.DefaultSelectCommand + queryName;
                 }
                 // A stored procedure comes with its query, fill it
                 else
                 {
-                    olDbQueryData.SelectCommand.CommandText = sqlQueryText;
+                    oleDbQueryData.SelectCommand.CommandText = sqlQueryText;
                 }
-                olDbQueryData.Fill(fakeQueryResults, queryName);
+                oleDbQueryData.Fill(fakeQueryResults, queryName);
             }
             catch
             {
@@ -150,34 +150,34 @@ namespace Privifen.Did.Editor
             }
             finally
             {
-                olDbQueryResults.Close();
+                oleDbConnection.Close();
             }
         }
 
         /// <summary>
-        /// This is a private function used to assist in processing the OBDC query data.
+        /// This is a private function used to assist in processing the ODBC query data.
         /// </summary>
-        /// <param name="obdcQuery">The OBDC query.</param>
+        /// <param name="sqlQueryText">The ODBC query.</param>
         private void AddOdbcQueryTables(string queryName, string sqlQueryText)
         {
             // Same steps and failure handling as AddSqlQueryTables, through the ODBC provider.
-            OdbcConnection odbcQueryResults = new OdbcConnection(didEditor.ConnectionInfo.connectionString);
+            OdbcConnection odbcConnection = new OdbcConnection(didEditor.ConnectionInfo.connectionString);
             try
             {
-                odbcQueryResults.Open();
-                OdbcDataAdapter obdcQueryData = new OdbcDataAdapter(odbcQueryResults.CreateCommand());
+                odbcConnection.Open();
+                OdbcDataAdapter odbcQueryData = new OdbcDataAdapter(odbcConnection.CreateCommand());
                 fakeQueryResults.Tables.Add(queryName);
                 // A table needs no query written for it: we build one that selects it whole
                 if (didEditor.ConnectionInfo.queryType == QueryType.DatabaseTable)
                 {
-                    obdcQueryData.SelectCommand.CommandText = didEditor.CommonStrings.DefaultSelectCommand + queryName;
+                    odbcQueryData.SelectCommand.CommandText = didEditor.CommonStrings.DefaultSelectCommand + queryName;
                 }
                 // A stored procedure comes with its query, fill it
                 else
                 {
-                    obdcQueryData.SelectCommand.CommandText = sqlQueryText;
+                    odbcQueryData.SelectCommand.CommandText = sqlQueryText;
                 }
-                obdcQueryData.Fill(fakeQueryResults, queryName);
+                odbcQueryData.Fill(fakeQueryResults, queryName);
             }
             catch
             {
@@ -186,7 +186,7 @@ namespace Privifen.Did.Editor
             }
             finally
             {
-                odbcQueryResults.Close();
+                odbcConnection.Close();
             }
         }
 
