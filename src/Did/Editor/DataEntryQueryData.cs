@@ -198,10 +198,10 @@ namespace Privifen.Did.Editor
 		{
 			if (dirtyInfo)
 			{
-				DialogResult UserResult = MessageBox.Show("Do you want to save the new meta-data?", "Save?",
+				DialogResult userResult = MessageBox.Show("Do you want to save the new meta-data?", "Save?",
 								MessageBoxButtons.YesNo, MessageBoxIcon.Question);
 				// Only an explicit Yes saves; No, or no pending edits, returns false.
-				if (UserResult.ToString() == "Yes")
+				if (userResult == DialogResult.Yes)
 					return true;
 			}
 			return false;
