@@ -13,7 +13,7 @@ namespace Privifen.Did.Editor
 		/// <summary>
 		/// Enum for the connection types
 		/// </summary>
-		private const string ole_Db = "OLE DB";
+		private const string oleDb = "OLE DB";
 
 		/// <summary>
 		/// Enum for the connection types
@@ -83,7 +83,7 @@ namespace Privifen.Did.Editor
 		private QueryResultsColNames queriesResultsColNames;
 
 		public string SQL { get { return sql; } }
-		public string OLE_DB { get { return ole_Db; } }
+		public string OLE_DB { get { return oleDb; } }
 		public string ODBC { get { return odbc; } }
 
 		public string Table_Name { get { return tableName; } }

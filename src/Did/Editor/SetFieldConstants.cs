@@ -216,11 +216,11 @@ namespace Privifen.Did.Editor
 
                 this.Cursor = Cursors.Default;
                 
-                StringBuilder mess = new StringBuilder();
-                mess.Append(updates.ToString());
-                mess.Append(" changes have been made.");
+                StringBuilder message = new StringBuilder();
+                message.Append(updates.ToString());
+                message.Append(" changes have been made.");
 
-                MessageBox.Show(mess.ToString(), "Results", MessageBoxButtons.OK);
+                MessageBox.Show(message.ToString(), "Results", MessageBoxButtons.OK);
             }
             else
             {

@@ -40,7 +40,7 @@ namespace Privifen.Library.Data.Did
         private System.Windows.Forms.Button descriptionUpdateButton;
         private System.Windows.Forms.RichTextBox descTranslateRTFBox;
         private System.Windows.Forms.Button closeButton;
-        private System.Windows.Forms.Label label1;
+        private System.Windows.Forms.Label reqPreFixLabel;
         private System.Windows.Forms.TextBox reqPreFixText;
         private System.Windows.Forms.Label descriptionTranslationLabel;
 
@@ -447,7 +447,7 @@ namespace Privifen.Library.Data.Did
             this.translationCategoryRTFBox = new System.Windows.Forms.RichTextBox();
             this.categoryApplyBtn = new System.Windows.Forms.Button();
             this.descriptionGroupBox = new System.Windows.Forms.GroupBox();
-            this.label1 = new System.Windows.Forms.Label();
+            this.reqPreFixLabel = new System.Windows.Forms.Label();
             this.reqPreFixText = new System.Windows.Forms.TextBox();
             this.descTranslateRTFBox = new System.Windows.Forms.RichTextBox();
             this.descriptionUpdateButton = new System.Windows.Forms.Button();
@@ -530,7 +530,7 @@ namespace Privifen.Library.Data.Did
             // descriptionGroupBox
             // 
             this.descriptionGroupBox.Controls.Add(this.descriptionTranslationLabel);
-            this.descriptionGroupBox.Controls.Add(this.label1);
+            this.descriptionGroupBox.Controls.Add(this.reqPreFixLabel);
             this.descriptionGroupBox.Controls.Add(this.reqPreFixText);
             this.descriptionGroupBox.Controls.Add(this.descTranslateRTFBox);
             this.descriptionGroupBox.Controls.Add(this.descriptionUpdateButton);
@@ -549,14 +549,14 @@ namespace Privifen.Library.Data.Did
             this.descriptionGroupBox.TabStop = false;
             this.descriptionGroupBox.Text = "Description";
             // 
-            // label1
+            // reqPreFixLabel
             // 
-            this.label1.AutoSize = true;
-            this.label1.Location = new System.Drawing.Point(32, 26);
-            this.label1.Name = "label1";
-            this.label1.Size = new System.Drawing.Size(85, 13);
-            this.label1.TabIndex = 0;
-            this.label1.Text = "Required Pre-fix:";
+            this.reqPreFixLabel.AutoSize = true;
+            this.reqPreFixLabel.Location = new System.Drawing.Point(32, 26);
+            this.reqPreFixLabel.Name = "reqPreFixLabel";
+            this.reqPreFixLabel.Size = new System.Drawing.Size(85, 13);
+            this.reqPreFixLabel.TabIndex = 0;
+            this.reqPreFixLabel.Text = "Required Pre-fix:";
             // 
             // reqPreFixText
             // 
