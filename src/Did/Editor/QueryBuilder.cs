@@ -181,8 +181,7 @@ namespace Privifen.Did.Editor
 			// listView
 			// 
 			this.listView.CheckBoxes = true;
-			System.Windows.Forms.ColumnHeader[] columnHeaderTemp = { this.columnHeader };
-			this.listView.Columns.AddRange(columnHeaderTemp);
+			this.listView.Columns.AddRange(new System.Windows.Forms.ColumnHeader[] { this.columnHeader });
 			this.listView.HeaderStyle = System.Windows.Forms.ColumnHeaderStyle.Nonclickable;
 			this.listView.Location = new System.Drawing.Point(16, 160);
 			this.listView.MultiSelect = false;
